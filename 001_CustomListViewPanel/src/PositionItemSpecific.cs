@@ -1,0 +1,10 @@
+using CustomListViewPanelViewPanel.Properties;
+using System.Windows.Forms;
+
+namespace CustomListViewPanel
+{
+    internal partial class PositionItemSpecific : UserControl, IPositionItem
+    {
+       
+    }
+}

@@ -1,0 +1,11 @@
+using CustomListViewPanelViewPanel.Properties;
+using System.Windows.Forms;
+
+namespace CustomListViewPanel
+{
+    public partial class PositionView : UserControl
+    {
+
+        
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using Klient.Klasy;
+
+namespace Klient.Battery
+{
+    public class DatalogicBattery:BatteryDevice
+    {
+        private datalogic.device.Battery _battery;
+
+        public override void Start()
+        {
+            // The device object must exist before the first read and before the timer starts,
+            // because both read through it.
+            _battery = new datalogic.device.Battery();
+            InformAboutBatteryLevel();
+            RunTimer();
+        }
+
+        public override void TimerTick()
+        {
+            InformAboutBatteryLevel();
+        }
+
+        private void InformAboutBatteryLevel()
+        {
+            try
+            {
+                // Because the values are passed by ref, 100 and false stay in place if the call
+                // does not overwrite them.
+                var performanceClass = 100;
+                var isCharging = false;
+                _battery.GetBatteryLevel(ref performanceClass, ref isCharging);
+                // A level is reported only while isCharging is true. Otherwise the observer
+                // receives the read-error message.
+                if (isCharging)
+                {
+                    var batteryInfo = GetBatteryInfo(performanceClass);
+                    InformObserver(Message.BatteryLevelNotify, batteryInfo);
+                }
+                else
+                {
+                    InformObserver(Message.ErrorReadingBatteryLevel, "Błąd odczytu stanu baterii");
+                }
+            }
+            catch (Exception error)
+            {
+                // Device exceptions go to the observer as an error and do not escape Start or the
+                // timer tick.
+                InformObserver(Message.ErrorReadingBatteryLevel, error.Message);
+            }
+        }
+    }
+}

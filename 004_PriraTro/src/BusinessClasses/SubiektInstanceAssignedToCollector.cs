@@ -1,0 +1,20 @@
+using InsERT;
+using PriraTro.Identification;
+
+namespace PriraTro.BusinessClasses
+{
+   public class SubiektInstanceAssignedToCollector
+    {
+        public InsERT.Subiekt Get(string collectorId)
+        {
+            ConnectedCollectors connectedCollectors = ConnectedCollectors.GetInstance();
+            CollectorConnectedWithPC connectedCollector = connectedCollectors.GetById(collectorId);
+            SubiektIdentificationData subiektIdentificationData = connectedCollector.IdentificationData;
+            
+            var RunningSubiektGt = new RunningSubiektGtBasedOnIdentificationData();
+            InsERT.Subiekt sfera = RunningSubiektGt.GetInstance(subiektIdentificationData);
+
+            return sfera;
+        }
+    }
+}
