@@ -200,6 +200,7 @@ namespace PriraTro
                     do
                     {
                         receivedBytesCount = _clientSocket.Client.Receive(buffer);
+                        if (receivedBytesCount == 0) break;
 
                         if (first)
                         {

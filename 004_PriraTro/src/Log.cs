@@ -122,7 +122,7 @@ namespace PriraTro
         private void WriteLog(string tekst, DateTime logTime, string[] linie)
         {
             linie[0] = logTime + "  " + tekst;
-            for (int i = 0; i < _richTextBox.Lines.Length; i++)
+            for (int i = 0; i < _richTextBox.Lines.Length && i + 1 < linie.Length; i++)
             {
                 linie[i + 1] = _richTextBox.Lines[i];
             }

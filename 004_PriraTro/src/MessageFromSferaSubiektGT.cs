@@ -83,7 +83,7 @@ namespace PriraTro
             {
                 // Quotes are doubled so the code cannot break the Select filter; any failure gives
                 // an empty result.
-                System.Data.DataRow[] errorArr = InsERTInstances.SubiektGT.GetInstance.SferaListaBledow.Select("Numer='" + errorCode.Replace("'", "''") + "'", "");
+                System.Data.DataRow[] errorArr = SubiektGT.GetInstance.SferaListaBledow.Select("Numer='" + errorCode.Replace("'", "''") + "'", "");
                 if (errorArr.Length > 0)
                 {
                     result = errorArr[0]["Opis"].ToString();

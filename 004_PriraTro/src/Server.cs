@@ -39,6 +39,7 @@ namespace PriraTro
         /// </summary>
         public void Start()
         {
+            _forcedClose = false;
             _serverListenerThread = new Thread(StartInSeparatedThread);
             _serverListenerThread.IsBackground = true;
             _serverListenerThread.Priority = ThreadPriority.BelowNormal;

@@ -8,7 +8,7 @@ namespace PriraTro.BusinessClasses
         public InsERT.Subiekt Get(string collectorId)
         {
             ConnectedCollectors connectedCollectors = ConnectedCollectors.GetInstance();
-            CollectorConnectedWithPC connectedCollector = connectedCollectors.GetById(collectorId);
+            ConnectedCollector connectedCollector = connectedCollectors.GetById(collectorId);
             SubiektIdentificationData subiektIdentificationData = connectedCollector.IdentificationData;
             
             var RunningSubiektGt = new RunningSubiektGtBasedOnIdentificationData();

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using PriraTro;
+
+namespace Tests
+{
+    /// <summary>
+    /// Test helper: the collector's side of the wire, a 64-byte greeting then frames of a 10-digit
+    /// length and a DataTable's XML.
+    /// </summary>
+    public class Collector : IDisposable
+    {
+        public readonly TcpClient Client;
+        public readonly string Greeting;
+
+        public Collector(int port)
+        {
+            Client = new TcpClient("127.0.0.1", port);
+            Client.ReceiveTimeout = 20000;
+            Greeting = Encoding.ASCII.GetString(ReadExactly(64));
+        }
+
+        public KomunikatClass Ask(KomunikatClass request)
+        {
+            request.Send(Client);
+            int length = int.Parse(Encoding.ASCII.GetString(ReadExactly(10)));
+            KomunikatClass reply = new KomunikatClass(RodzajTabeli.Pusta);
+            reply.Tabela.ExtendedProperties.Clear();
+            reply.Tabela.ReadXml(new MemoryStream(ReadExactly(length - 10)));
+            return reply;
+        }
+
+        private byte[] ReadExactly(int count)
+        {
+            byte[] buffer = new byte[count];
+            int read = 0;
+            while (read < count)
+            {
+                int n = Client.GetStream().Read(buffer, read, count - read);
+                if (n == 0) throw new IOException("connection closed");
+                read += n;
+            }
+            return buffer;
+        }
+
+        public void Dispose()
+        {
+            Client.Close();
+        }
+    }
+}

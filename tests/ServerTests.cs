@@ -1,0 +1,116 @@
+using System;
+using System.Data;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using PriraTro;
+using Xunit;
+
+namespace Tests
+{
+    [CollectionDefinition("Server", DisableParallelization = true)]
+    public class ServerCollection { }
+
+    [Collection("Server")]
+    public class ServerTests
+    {
+        public const int Port = 18080;
+
+        /// <summary>Starts the server as Form1 joins it (Server, ResponseForClientCommand, the log).</summary>
+        public static Form1 StartServer()
+        {
+            if (PriraTro.Program.TabelaBannedIP == null)
+            {
+                PriraTro.Program.TabelaBannedIP = new DataTable("bannedIP");
+                PriraTro.Program.TabelaBannedIP.Columns.Add("ip", typeof(string));
+            }
+            Parametry.ServerIP = "127.0.0.1";
+            Parametry.ServerPort = Port;
+            Form1 form = new Form1();
+            Server.GetInstance().Stop();
+            Server.GetInstance().Start();
+            WaitUntilListening();
+            return form;
+        }
+
+        private static void WaitUntilListening()
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", Port)) { return; }
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        [Fact]
+        public void ServerGreetsACollectorAndAnswersItsRequest()
+        {
+            using (StartServer())
+            using (Collector collector = new Collector(Port))
+            {
+                Assert.Equal(64, collector.Greeting.Length);
+                KomunikatClass request = new KomunikatClass(RodzajTabeli.Pusta);
+                request.KomunikatKomenda = Komenda.CzasSerwera;
+                KomunikatClass reply = collector.Ask(request);
+                Assert.Equal(Komenda.empty, reply.KomunikatKomenda);
+                Assert.Equal("Komunikat", reply.Tabela.TableName);
+            }
+        }
+
+        [Fact]
+        public void ServerListensAgainAfterStopAndIgnoresABlockedAddress()
+        {
+            using (StartServer())
+            {
+                Server.GetInstance().Stop();
+                Server.GetInstance().Start();
+                WaitUntilListening();
+                using (Collector collector = new Collector(Port))
+                {
+                    Assert.Equal(64, collector.Greeting.Length);
+                }
+
+                PriraTro.Program.TabelaBannedIP.Rows.Add("127.0.0.1");
+                try
+                {
+                    TcpClient blocked = new TcpClient("127.0.0.1", Port);
+                    blocked.ReceiveTimeout = 1500;
+                    Assert.ThrowsAny<Exception>(() => blocked.GetStream().Read(new byte[64], 0, 64));
+                    blocked.Close();
+                }
+                finally
+                {
+                    PriraTro.Program.TabelaBannedIP.Rows.Clear();
+                }
+            }
+        }
+
+        [Fact]
+        public void LogKeepsTheNewestLinesOnceThePaneIsFull()
+        {
+            RichTextBox box = new RichTextBox();
+            Log log = new Log(box);
+            int limit = Parametry.DisplayLogLines;
+            Parametry.DisplayLogLines = 3;
+            try
+            {
+                for (int i = 0; i < 5; i++)
+                {
+                    log.Dodaj(RodzajLogu.ServerStarted, "n" + i);
+                }
+            }
+            finally
+            {
+                Parametry.DisplayLogLines = limit;
+            }
+            Assert.Equal(3, box.Lines.Length);
+            Assert.EndsWith("n4", box.Lines[0]);
+        }
+    }
+}
