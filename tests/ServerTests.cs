@@ -114,3 +114,35 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    [Collection("Server")]
+    public class ServerSettingsTests
+    {
+        [Fact]
+        public void SavedSettingsAreReadBackWithThePasswordsDecrypted()
+        {
+            int port = Parametry.ServerPort;
+            string password = Parametry.SQL_Password;
+            try
+            {
+                Parametry.ServerPort = 8099;
+                Parametry.SQL_Password = "Tajne#1";
+                Parametry.SaveParameters();
+                Parametry.ServerPort = 1;
+                Parametry.SQL_Password = string.Empty;
+
+                Assert.True(Parametry.LoadParameters());
+                Assert.Equal(8099, Parametry.ServerPort);
+                Assert.Equal("Tajne#1", Parametry.SQL_Password);
+            }
+            finally
+            {
+                Parametry.ServerPort = port;
+                Parametry.SQL_Password = password;
+                Parametry.SaveParameters();
+            }
+        }
+    }
+}

@@ -209,7 +209,8 @@ namespace PriraTro
             InputBoxIP inputBox = new InputBoxIP("Zablokowane IP", "Podaj adres IP do zablokowania", "");
             if (inputBox.ShowDialog() == DialogResult.OK && inputBox.maskedTextBoxIp.Text.Trim() != string.Empty)
             {
-                string ip = System.Net.IPAddress.Parse(inputBox.maskedTextBoxIp.Text.Replace(" ", "")).ToString();
+                // The mask pads each part with zeros ("010.001.002.003"), so each part is read as a number.
+                string ip = string.Join(".", Array.ConvertAll(inputBox.maskedTextBoxIp.Text.Split('.'), part => int.Parse(part.Trim()).ToString()));
                 if (Program.TabelaBannedIP.Select("ip='" + ip + "'").Length == 0)
                 {
                     Program.TabelaBannedIP.Rows.Add(ip);
