@@ -21,8 +21,8 @@ namespace Klient
             else
             {
                 // Elsewhere GetDirectoryName leaves "file:\" in front of the path, e.g.
-                // "file:\C:\app" -> "C:\app".
-                path = path.Replace(@"file:\", "");
+                // "file:\C:\app" -> "C:\app", or "file:" on Mono ("file:/app" -> "/app").
+                path = path.Replace(@"file:\", "").Replace("file:", "");
             }
 
             return path;

@@ -177,7 +177,7 @@ namespace Klient
             {
                 // Kill follows Exit so the process ends even if something keeps it alive; failures
                 // of either call are ignored.
-                Process.GetCurrentProcess().Kill();
+                System.Diagnostics.Process.GetCurrentProcess().Kill();
             }
             catch
             {

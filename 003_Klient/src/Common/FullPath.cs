@@ -10,9 +10,8 @@ namespace Klient.Common
     {
         public string Get(string fileOrCatalog)
         {
-            string CodeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
-            // CodeBase is the assembly's location, and the directory part of it is taken as the
-            // base folder.
+            string CodeBase = Assembly.GetExecutingAssembly().Location;
+            // The directory part of the assembly's location is taken as the base folder.
             string CurrDirectory = Path.GetDirectoryName(CodeBase);
             string PathToFile = Path.Combine(CurrDirectory, fileOrCatalog);
             return PathToFile;
@@ -23,7 +22,7 @@ namespace Klient.Common
         /// </summary>
         public string Get(string catalog, string file)
         {
-            string CodeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
+            string CodeBase = Assembly.GetExecutingAssembly().Location;
             string CurrDirectory = Path.GetDirectoryName(CodeBase);
             string PathToFile = Path.Combine(CurrDirectory, catalog);
             PathToFile = Path.Combine(PathToFile, file);

@@ -1,6 +1,5 @@
 using Klient.Common;
 using ProductLabel;
-using ProductLabel.TemplateIDs;
 using System;
 using System.Collections.Generic;
 using Transmission;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Klient.BazaDanych.Repositories;
 using Klient.Interfaces;
 using Microsoft.WindowsCE.Forms;
-using Transmission.Commands.Product.AssignContainer;
 using Klient.ViewModel.Completion;
 
 namespace Klient.Okna.Completion

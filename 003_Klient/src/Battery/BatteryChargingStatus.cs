@@ -1,0 +1,10 @@
+namespace Klient.Battery
+{
+    public enum BatteryChargingStatus
+    {
+        Low,
+        Middle,
+        High,
+        Unknown
+    }
+}

@@ -1,0 +1,7 @@
+namespace Klient.Interfaces
+{
+    public interface ICommand
+    {
+        void Execute(object parameter);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Klient.Interfaces
+{
+    public interface IEditView
+    {
+        void DisplayInfo(string message, bool isError);
+        void CloseWindow();
+    }
+}
