@@ -69,8 +69,9 @@ namespace Symbol.Barcode
 
 namespace datalogic.datacapture
 {
-    public class ScannerEngine
+    public class ScannerEngine : IDisposable
     {
+        public void Dispose() { }
         public delegate void LaserEventHandler(ScannerEngine sender);
         public string BarcodeDataAsText { get { return string.Empty; } }
         public string BarcodeTypeAsText { get { return string.Empty; } }

@@ -274,16 +274,15 @@ namespace System.Data.SqlServerCe
             using (SqlCeDataReader reader = command.ExecuteReader())
             {
                 int rows = 0;
+                if (table.Columns.Count == 0)
+                {
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        table.Columns.Add(reader.GetName(i), reader.GetFieldType(i));
+                    }
+                }
                 while (reader.Read())
                 {
-                    if (rows == 0 && table.Columns.Count == 0)
-                    {
-                        for (int i = 0; i < reader.FieldCount; i++)
-                        {
-                            Type type = reader.GetFieldType(i);
-                            table.Columns.Add(reader.GetName(i), type == typeof(object) ? reader[i].GetType() : type);
-                        }
-                    }
                     object[] values = new object[reader.FieldCount];
                     for (int i = 0; i < values.Length; i++) values[i] = reader[i];
                     table.Rows.Add(values);

@@ -7,7 +7,7 @@ namespace Klient.ViewModel.DocumentEdition
     /// Lists the document type ids that need a contractor or a destination warehouse. An id in
     /// neither list needs neither.
     /// </summary>
-    class DocumentRequiredProperties
+    partial class DocumentRequiredProperties
     {
         /// <summary>
         /// Compared by the integer value of DocumentType. Adding a type here makes it require a
