@@ -1,24 +1,29 @@
-using System.Threading;
+using System.IO;
 
 namespace Klient
 {
     /// <summary>
-    /// Tells whether another copy of the program runs: the first copy holds a named mutex for its
-    /// whole life.
+    /// Tells whether another copy of the program runs: the first copy keeps a lock on the file
+    /// Klient.lock beside the program for its whole life.
     /// </summary>
     public class CheckIfAnotherProgramInstanceIsRunning
     {
-        private static Mutex _instanceMutex;
+        private static FileStream _lockFile;
 
         public bool Do()
         {
-            bool createdNew;
-            Mutex mutex = new Mutex(true, "Klient.SingleInstance", out createdNew);
-            if (createdNew)
+            FileStream lockFile = new FileStream(new ApplicationPath().Get() + "\\Klient.lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try
             {
-                _instanceMutex = mutex;
+                lockFile.Lock(0, 1);
             }
-            return !createdNew;
+            catch (IOException)
+            {
+                lockFile.Close();
+                return true;
+            }
+            _lockFile = lockFile;
+            return false;
         }
     }
 }
