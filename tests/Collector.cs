@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
@@ -24,7 +25,17 @@ namespace Tests
 
         public KomunikatClass Ask(KomunikatClass request)
         {
-            request.Send(Client);
+            return Ask(request.Tabela);
+        }
+
+        /// <summary>Sends a request table framed as the collector does and reads the reply.</summary>
+        public KomunikatClass Ask(DataTable request)
+        {
+            MemoryStream xml = new MemoryStream();
+            request.WriteXml(xml, XmlWriteMode.WriteSchema);
+            byte[] prefix = Encoding.ASCII.GetBytes((xml.Length + 10).ToString("0000000000"));
+            Client.GetStream().Write(prefix, 0, 10);
+            Client.GetStream().Write(xml.ToArray(), 0, (int)xml.Length);
             int length = int.Parse(Encoding.ASCII.GetString(ReadExactly(10)));
             KomunikatClass reply = new KomunikatClass(RodzajTabeli.Pusta);
             reply.Tabela.ExtendedProperties.Clear();

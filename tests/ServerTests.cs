@@ -16,8 +16,13 @@ namespace Tests
     {
         public const int Port = 18080;
 
-        /// <summary>Starts the server as Form1 joins it (Server, ResponseForClientCommand, the log).</summary>
-        public static Form1 StartServer()
+        private static Form1 _mainWindow;
+
+        /// <summary>
+        /// (Re)starts the server as the one main window joins it (Server, ResponseForClientCommand,
+        /// the log).
+        /// </summary>
+        public static void StartServer()
         {
             if (PriraTro.Program.TabelaBannedIP == null)
             {
@@ -26,11 +31,17 @@ namespace Tests
             }
             Parametry.ServerIP = "127.0.0.1";
             Parametry.ServerPort = Port;
-            Form1 form = new Form1();
+            if (_mainWindow == null)
+            {
+                _mainWindow = new Form1();
+                // With its window handle made, the log is marshalled to this thread as in the
+                // program, instead of being written from the collectors' threads.
+                _mainWindow.CreateControl();
+                IntPtr handle = _mainWindow.Handle;
+            }
             Server.GetInstance().Stop();
             Server.GetInstance().Start();
             WaitUntilListening();
-            return form;
         }
 
         private static void WaitUntilListening()
@@ -51,7 +62,7 @@ namespace Tests
         [Fact]
         public void ServerGreetsACollectorAndAnswersItsRequest()
         {
-            using (StartServer())
+            StartServer();
             using (Collector collector = new Collector(Port))
             {
                 Assert.Equal(64, collector.Greeting.Length);
@@ -66,7 +77,7 @@ namespace Tests
         [Fact]
         public void ServerListensAgainAfterStopAndIgnoresABlockedAddress()
         {
-            using (StartServer())
+            StartServer();
             {
                 Server.GetInstance().Stop();
                 Server.GetInstance().Start();

@@ -28,7 +28,11 @@ namespace PriraTro.Database.Repositories
             {
                 using (SqlCommand command = new SqlCommand(query, _sqlConnection))
                 {
-                    var reader = command.ExecuteReader();
+                    // The rows are read into a table first, because the warehouse lookup for each
+                    // user runs its own command on the same connection.
+                    var table = new System.Data.DataTable();
+                    table.Load(command.ExecuteReader());
+                    var reader = table.CreateDataReader();
                     while (reader.Read())
                     {
                         var user  = GetUserFromDataReader(reader);
@@ -42,7 +46,7 @@ namespace PriraTro.Database.Repositories
             return users;
         }
 
-        private User GetUserFromDataReader(SqlDataReader dataReader)
+        private User GetUserFromDataReader(System.Data.IDataRecord dataReader)
         {
             User user = new User();
             user.Id = (int)dataReader["Id"];
