@@ -22,9 +22,15 @@ namespace Tests
         /// <summary>A collector that has identified itself (600), as every session of the collector starts.</summary>
         public static Collector IdentifiedCollector()
         {
-            Klient.Parametry.SubiektUserName = "Szef";
-            Klient.Parametry.SubiektUserSurname = "Nazwisko";
-            Klient.Parametry.SubiektUserPassword = string.Empty;
+            Parametry.UseDefaultIdentificationDataToRunSubiektInstance = false;
+            Klient.Parametry.SubiektSqlServer = Parametry.SQL_Server;
+            Klient.Parametry.SubiektDatabase = "DEMO";
+            Klient.Parametry.SubiektSqlUserName = "sa";
+            Klient.Parametry.SubiektSqlUserPassword = "Demo#2026";
+            Klient.Parametry.SubiektDatabaseIntegratedSecurity = false;
+            Klient.Parametry.SubiektUserName = "Jan";
+            Klient.Parametry.SubiektUserSurname = "Kowalski";
+            Klient.Parametry.SubiektUserPassword = "jan";
             Collector collector = new Collector(ServerTests.Port);
             Assert.Equal("Success", collector.Ask(new Klient.GetIdentificationCommuniqueToSend().Do().Tabela).Pole01);
             return collector;
@@ -37,7 +43,7 @@ namespace Tests
             using (Collector collector = IdentifiedCollector())
             {
                 ClientCpu cpu = new ClientCpu();
-                Assert.Equal(new[] { "Magazyn główny", "Sklep" }, Rows(collector.Ask(cpu.ZapytanieListaMagazynow().Tabela)).Select(r => r["Nazwa"]).ToArray());
+                Assert.Equal(new[] { "Magazyn główny" }, Rows(collector.Ask(cpu.ZapytanieListaMagazynow().Tabela)).Select(r => r["Nazwa"]).ToArray());
                 Assert.Equal(3, Rows(collector.Ask(cpu.ZapytanieListaGrupTowarowych().Tabela)).Length);
                 Assert.Equal(new[] { "23%", "8%", "5%" }, Rows(collector.Ask(cpu.ZapytanieListaStawekVAT().Tabela)).Select(r => r["Nazwa"]).ToArray());
 
