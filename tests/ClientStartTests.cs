@@ -13,7 +13,7 @@ namespace Tests
     public class ClientStartTests
     {
         /// <summary>Starts the local database as Program.Main does, in a folder of its own.</summary>
-        public static void StartLocalDatabase()
+        internal static void StartLocalDatabase()
         {
             string folder = Path.Combine(Path.GetTempPath(), "klient-tests");
             Directory.CreateDirectory(folder);

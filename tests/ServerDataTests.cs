@@ -20,7 +20,7 @@ namespace Tests
         }
 
         /// <summary>A collector that has identified itself (600), as every session of the collector starts.</summary>
-        public static Collector IdentifiedCollector()
+        internal static Collector IdentifiedCollector()
         {
             Parametry.UseDefaultIdentificationDataToRunSubiektInstance = false;
             Klient.Parametry.SubiektSqlServer = Parametry.SQL_Server;

@@ -22,7 +22,7 @@ namespace Tests
         /// (Re)starts the server as the one main window joins it (Server, ResponseForClientCommand,
         /// the log).
         /// </summary>
-        public static void StartServer()
+        internal static void StartServer()
         {
             if (PriraTro.Program.TabelaBannedIP == null)
             {

@@ -42,6 +42,8 @@ namespace Tests
             Parametry.SQL_NTAuthority = false;
             Parametry.SQL_Database = "DEMO";
             SqlConnecter.Instancja.Disconnect();
+            // Pooled connections of an earlier stand-in are dead.
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
             SqlConnecter.Instancja.SqlConnection = new System.Data.SqlClient.SqlConnection();
             if (!SqlConnecter.Instancja.Connect())
             {
