@@ -30,7 +30,7 @@ namespace Klient
         public static string UnlockCode = "";
 
         //--------------DOKUMENTY-------------------------------------
-        public static string DocumentsTypes = "11,2,21,16,10,1,15,52,9,12,13";
+        public static string DocumentsTypes = new Klasy.InitDocumentsTypes().Get();
         public static int DomyslnyDokument = 11;
         public static int DomyslnyMagazyn = 1;
         public static bool PrintingDocumentPossibilityAfterRealization = true;
@@ -49,6 +49,8 @@ namespace Klient
         public static PoleType Pole01Type = PoleType.Brak;
         public static PoleType Pole02Type = PoleType.Brak;
         public static string ListadoCombo = "";
+        public static int DocumentSubtitleDefaultText = 0;
+        public static string DocumentSubtitleConstantText = "";
 
         //--------------SPRAWDZARKA CEN, SKANOWANIE, WYGLĄD-----------
         public static int PriceCheckerPriceLevelId = 1;

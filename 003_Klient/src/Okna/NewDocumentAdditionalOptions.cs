@@ -48,6 +48,23 @@ namespace Klient.Okna
             foreach (User user in viewModel.GetUsers()) _comboBoxUser.Items.Add(user);
             _comboBoxUser.SelectedIndex = 0;
 
+            // The subtitle starts as the settings say: typed in, a constant text, the category or the receiver.
+            DocumentSubtitleDefaultText subtitleSource = new DocumentSubtitleDefaultsTexts().GetSearchingMethodFromInt(Parametry.DocumentSubtitleDefaultText);
+            if (subtitleSource == DocumentSubtitleDefaultText.ConstantText && string.IsNullOrEmpty(_textBoxSubtitle.Text))
+            {
+                _textBoxSubtitle.Text = Parametry.DocumentSubtitleConstantText;
+            }
+            _comboBoxCategory.SelectedIndexChanged += delegate
+            {
+                if (subtitleSource == DocumentSubtitleDefaultText.Category && _comboBoxCategory.SelectedIndex > 0)
+                    _textBoxSubtitle.Text = ((DocumentCategory)_comboBoxCategory.SelectedItem).Name;
+            };
+            _comboBoxUser.SelectedIndexChanged += delegate
+            {
+                if (subtitleSource == DocumentSubtitleDefaultText.Receiver && _comboBoxUser.SelectedIndex > 0)
+                    _textBoxSubtitle.Text = ((User)_comboBoxUser.SelectedItem).SurnameName;
+            };
+
             Button buttonOk = new Button { Text = "OK", Bounds = new Rectangle(20, 170, 90, 30) };
             buttonOk.Click += buttonOk_Click;
             Button buttonAnuluj = new Button { Text = "Anuluj", Bounds = new Rectangle(130, 170, 90, 30), DialogResult = DialogResult.Cancel };
