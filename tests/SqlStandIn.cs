@@ -13,13 +13,17 @@ namespace Tests
     /// </summary>
     public class SqlStandIn : IDisposable
     {
-        public const int Port = 14331;
+        public readonly int Port;
         private readonly Process _process;
 
         public SqlStandIn()
         {
+            TcpListener free = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            Port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
             string folder = AppDomain.CurrentDomain.BaseDirectory;
-            string database = Path.Combine(Path.GetTempPath(), "subiekt-tests.sqlite");
+            string database = Path.Combine(Path.GetTempPath(), "subiekt-tests-" + Port + ".sqlite");
             _process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "SubiektSqlServer.exe") + "\" " + Port + " \"" + database + "\" --reset")
             {
                 UseShellExecute = false,
@@ -56,6 +60,7 @@ namespace Tests
             SqlConnecter.Instancja.Disconnect();
             _process.Kill();
             _process.WaitForExit();
+            File.Delete(Path.Combine(Path.GetTempPath(), "subiekt-tests-" + Port + ".sqlite"));
         }
     }
 }

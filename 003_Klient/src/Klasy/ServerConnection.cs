@@ -433,9 +433,9 @@ namespace Klient.Klasy
             {
                 case Message.Timeout:
                     _shouldDo = false;
-                    // A receive still waiting for data would block the loop; closing the socket
-                    // ends it.
-                    try { TcpKlient.Client.Close(); } catch { }
+                    // A receive still waiting for data would block the loop; shutting the socket
+                    // down ends it.
+                    try { TcpKlient.Client.Shutdown(SocketShutdown.Both); } catch { }
                     break;
             }
         }
