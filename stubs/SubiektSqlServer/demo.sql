@@ -57,6 +57,8 @@ INSERT INTO tw__Towar VALUES (3, 'MYDLO-300', 'Mydło w płynie 300 ml', '', '59
 INSERT INTO tw__Towar VALUES (4, 'KAWA-250', 'Kawa mielona 250 g', 'Arabica', '5900000000050', 0.25, 'opak.', 101, 1, '', 0);
 INSERT INTO tw__Towar VALUES (5, 'CUKIER-1KG', 'Cukier biały 1 kg', '', '5900000000067', 1, 'kg', 102, 1, '', 0);
 INSERT INTO tw__Towar VALUES (6, 'WYCOFANY', 'Towar wycofany', '', '5900000000074', 0, 'szt.', 100, 1, '', 1);
+INSERT INTO tw__Towar VALUES (7, 'HERBATA-20', 'Herbata ekspresowa 20 szt.', '', '5900000000081', 0.04, 'opak.', 102, 1, '', 0);
+INSERT INTO tw__Towar VALUES (8, 'MAKARON-500', 'Makaron świderki 500 g', '', '5900000000098', 0.5, 'opak.', 102, 1, '', 0);
 
 CREATE TABLE tw_KodKreskowy (kk_Id int PRIMARY KEY, kk_IdTowar int, kk_Kod nvarchar(20));
 INSERT INTO tw_KodKreskowy VALUES (1, 2, '2000000000015');
@@ -78,6 +80,8 @@ INSERT INTO tw_Cena VALUES (3, 'PLN', 4.00, 7.50, 6.30, 6.00, 0, 0, 0, 0, 0, 0, 
 INSERT INTO tw_Cena VALUES (4, 'PLN', 9.00, 15.90, 13.50, 12.00, 0, 0, 0, 0, 0, 0, 0, 9.72, 17.17, 14.58, 12.96, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO tw_Cena VALUES (5, 'PLN', 2.80, 4.50, 3.90, 3.60, 0, 0, 0, 0, 0, 0, 0, 2.94, 4.73, 4.10, 3.78, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO tw_Cena VALUES (6, 'PLN', 1.00, 2.00, 2.00, 2.00, 0, 0, 0, 0, 0, 0, 0, 1.23, 2.46, 2.46, 2.46, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO tw_Cena VALUES (7, 'PLN', 3.00, 5.20, 4.60, 4.40, 0, 0, 0, 0, 0, 0, 0, 3.15, 5.46, 4.83, 4.62, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO tw_Cena VALUES (8, 'PLN', 2.10, 3.90, 3.30, 3.10, 0, 0, 0, 0, 0, 0, 0, 2.21, 4.10, 3.47, 3.26, 0, 0, 0, 0, 0, 0, 0);
 
 CREATE TABLE tw_Stan (st_TowId int, st_MagId int, st_Stan money);
 INSERT INTO tw_Stan VALUES (1, 1, 120);
@@ -92,6 +96,10 @@ INSERT INTO tw_Stan VALUES (5, 1, 250);
 INSERT INTO tw_Stan VALUES (5, 2, 40);
 INSERT INTO tw_Stan VALUES (6, 1, 0);
 INSERT INTO tw_Stan VALUES (6, 2, 0);
+INSERT INTO tw_Stan VALUES (7, 1, 44);
+INSERT INTO tw_Stan VALUES (7, 2, 10);
+INSERT INTO tw_Stan VALUES (8, 1, 80);
+INSERT INTO tw_Stan VALUES (8, 2, 15);
 
 -- Prices of the procedures spSub_CenyPoziom_N (the negative price levels), per product and,
 -- for the contractor's levels 11, 13 and 15, per contractor.
