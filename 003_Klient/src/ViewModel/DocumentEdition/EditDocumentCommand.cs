@@ -53,6 +53,11 @@ namespace Klient.ViewModel.DocumentEdition
                 _document.MagazynNazwa = _viewModel.Warehouse.Name;
             }
 
+            if (_viewModel.DestinationWarehouse != null)
+            {
+                _document.DestinationWarehouseId = _viewModel.DestinationWarehouse.Id;
+            }
+
             // The hint text counts as empty, so placeholder text is never saved as the subtitle.
             bool subtitleIsFilled = !string.IsNullOrEmpty(_viewModel.Subtitle) && _viewModel.Subtitle != _viewModel.SubtitleHintText;
             _document.Podtytul = subtitleIsFilled ? _viewModel.Subtitle : string.Empty;
