@@ -156,12 +156,12 @@ namespace Klient.Klasy
             get
             {
                 decimal procent = 0;
-                // A zero document quantity reports 0% instead of dividing by zero.
-                if (Ilosc != 0)
+                // A zero quantity to complete reports 0% instead of dividing by zero.
+                if (IloscKompletacja != 0)
                 {
-                    // The division runs before the multiplication. For example, 3 completed of 4
-                    // gives 0.75 * 100 = 75, and 1 of 3 gives 33.33... before formatting.
-                    procent = IloscKompletacja / Ilosc * 100;
+                    // Completed (Ilosc) over ordered (IloscKompletacja): 3 completed of 4 gives
+                    // 0.75 * 100 = 75, and 1 of 3 gives 33.33... before formatting.
+                    procent = Ilosc / IloscKompletacja * 100;
                 }
                 // N2 rounds to two decimals and uses the current culture's separators, so 75
                 // appears as "75.00%" or "75,00%".

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Klient.BazaDanych.Models;
+using Klient.Common;
 using Klient.Interfaces;
 using Klient.Klasy;
 using Klient.ViewModel;
@@ -53,6 +54,7 @@ namespace Klient.Okna
             AddCombo("Kategoria:", "Categories", "Category", "Name", null);
             AddCombo("Odebrał:", "Receivers", "Receiver", "SurnameName", null);
 
+            BindingRefresher.Attach(this, _viewModel);
             Button buttonSave = new Button { Text = "Zapisz", Bounds = new Rectangle(20, _top + 4, 90, 28) };
             buttonSave.Click += delegate { _viewModel.Execute(_viewModel.EditDocumentCommand, null); };
             Button buttonCancel = new Button { Text = "Anuluj", Bounds = new Rectangle(130, _top + 4, 90, 28), DialogResult = DialogResult.Cancel };

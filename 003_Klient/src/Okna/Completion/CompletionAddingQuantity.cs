@@ -37,6 +37,7 @@ namespace Klient.Okna.Completion
             _inputPanel = new InputPanel();
 
             InitControlsAndComponents();
+            Klient.Common.BindingRefresher.Attach(this, _viewModel);
 
         }
         #endregion
