@@ -147,6 +147,11 @@ namespace Tests
                 Dokument update = LocalDocument("ZK", 16, "ZK 3/2026", "WODA-05", 4, 1.50m, 1);
                 Assert.Equal("Informacja", collector.Ask(update.GetCommuniqueForUpdateCompletedDocument().Tabela).Pole01);
                 Assert.Equal(4m, (decimal)Query("SELECT ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = 4").Rows[0][0]);
+
+                Assert.Equal("Informacja", collector.Ask(update.GetCommuniqueForRealisationCompletedDocument(9, false, 2).Tabela).Pole01);
+                DataRow mm = Query("SELECT dok_Id, dok_MagId, dok_MagDocelowyId FROM dok__Dokument WHERE dok_Typ = 9 AND dok_DoDokNrPelny = 'ZK 3/2026'").Rows[0];
+                Assert.Equal(new object[] { 1, 2 }, new[] { mm["dok_MagId"], mm["dok_MagDocelowyId"] });
+                Assert.Equal(4m, (decimal)Query("SELECT ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = @id", "@id", mm["dok_Id"]).Rows[0][0]);
             }
             Klient.Program.ConnectionCE.Close();
         }
