@@ -14,9 +14,9 @@ namespace Klient.Klasy
         {
             try
             {
-                // CodeBase is the executable's path, so the log sits next to the program. Any I/O
+                // Location is the executable's path, so the log sits next to the program. Any I/O
                 // failure is swallowed so logging never breaks the caller.
-                using (StreamWriter sw = File.AppendText(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\log.txt"))
+                using (StreamWriter sw = File.AppendText(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\log.txt"))
                 {
                     sw.WriteLine("Data: " + DateTime.Now.ToString());
                     sw.WriteLine("msg: " + komunikat);
