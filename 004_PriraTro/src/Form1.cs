@@ -86,7 +86,6 @@ namespace PriraTro
                 return;
             }
             _log.Dodaj(typ, argument);
-            OdswiezStan();
         }
 
         private void OdswiezStan()
