@@ -19,7 +19,7 @@ namespace Tests
         private static Form1 _mainWindow;
 
         /// <summary>
-        /// (Re)starts the server as the one main window joins it (Server, ResponseForClientCommand,
+        /// Starts the server, once, as the one main window joins it (Server, ResponseForClientCommand,
         /// the log).
         /// </summary>
         internal static void StartServer()
@@ -39,8 +39,10 @@ namespace Tests
                 _mainWindow.CreateControl();
                 IntPtr handle = _mainWindow.Handle;
             }
-            Server.GetInstance().Stop();
-            Server.GetInstance().Start();
+            if (!Server.GetInstance().IsServerStarted)
+            {
+                Server.GetInstance().Start();
+            }
             WaitUntilListening();
         }
 
