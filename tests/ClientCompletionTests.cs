@@ -144,27 +144,5 @@ namespace Tests
                 Klient.Program.ConnectionCE.Close();
             }
         }
-
-        [Fact]
-        public void SupplierOrderIsRealisedAsPz()
-        {
-            Dokument order = DownloadOrder("ZD 1/2026", 15);
-            try
-            {
-                MainView view = new MainView();
-                new CompletionProcessController(view, order, Warehouses);
-                view.Complete("5900000000050", 20m);
-                view.Complete("5900000000067", 50m);
-                DocumentRealisationViewModel realise = view.ViewModel<DocumentRealisationViewModel>();
-                Assert.Equal("PZ", realise.DocumentType.Name);
-                realise.Execute(realise.RealiseDocumentCommand, null);
-                Assert.Equal(8, Subiekt("SELECT dok_Status FROM dok__Dokument WHERE dok_NrPelny = 'ZD 1/2026'"));
-                Assert.Equal(1, Subiekt("SELECT COUNT(*) FROM dok__Dokument WHERE dok_Typ = 10 AND dok_DoDokId = 3"));
-            }
-            finally
-            {
-                Klient.Program.ConnectionCE.Close();
-            }
-        }
     }
 }

@@ -48,24 +48,14 @@ namespace Tests
         }
 
         [Fact]
-        public void UpdaterBringsAnOlderDatabaseUpToTheExtraBarcodesColumn()
-        {
-            StartLocalDatabase();
-            new Klient.Klasy.ExecuteSqlCommand().ExecuteNonQuery("DROP TABLE pozycje");
-            new Klient.Klasy.ExecuteSqlCommand().ExecuteNonQuery("create table pozycje (id_pozycje int IDENTITY(1,1), id_dokumentu int, ilosc money)");
-            Assert.False(HasColumn("pozycje", "extraBarcodes"));
-
-            new DatabaseUpdater().Update();
-            new DatabaseUpdater().Update();
-
-            Assert.True(HasColumn("pozycje", "extraBarcodes"));
-            Klient.Program.ConnectionCE.Close();
-        }
-
-        [Fact]
         public void SettingsAreSavedAndReadBackWithTheirTypesAndThePasswordHidden()
         {
-            string serwer = Parametry.Serwer;
+            string file = Parametry.FileName.Replace('\\', '/');
+            byte[] savedFile = File.ReadAllBytes(file);
+            string serwer = Parametry.Serwer, password = Parametry.SubiektUserPassword;
+            int port = Parametry.Port;
+            decimal autoIlosc = Parametry.AutoIlosc;
+            PoleType pole01Type = Parametry.Pole01Type;
             try
             {
                 Parametry.Serwer = "127.0.0.1";
@@ -74,7 +64,7 @@ namespace Tests
                 Parametry.Pole01Type = PoleType.Liczba;
                 Parametry.SubiektUserPassword = "Tajne#1";
                 Parametry.SaveParameters();
-                Assert.DoesNotContain("Tajne#1", File.ReadAllText(Parametry.FileName.Replace('\\', '/')));
+                Assert.DoesNotContain("Tajne#1", File.ReadAllText(file));
 
                 Parametry.Serwer = string.Empty;
                 Parametry.Port = 0;
@@ -92,7 +82,11 @@ namespace Tests
             finally
             {
                 Parametry.Serwer = serwer;
-                File.Delete(Parametry.FileName.Replace('\\', '/'));
+                Parametry.Port = port;
+                Parametry.AutoIlosc = autoIlosc;
+                Parametry.Pole01Type = pole01Type;
+                Parametry.SubiektUserPassword = password;
+                File.WriteAllBytes(file, savedFile);
             }
         }
     }

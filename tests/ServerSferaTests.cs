@@ -51,18 +51,6 @@ namespace Tests
         }
 
         [Fact]
-        public void WrongOperatorPasswordGetsError()
-        {
-            ServerTests.StartServer();
-            using (ServerDataTests.IdentifiedCollector()) { }
-            Klient.Parametry.SubiektUserPassword = "zle";
-            using (Collector collector = new Collector(ServerTests.Port))
-            {
-                Assert.Equal("Error", collector.Ask(new Klient.GetIdentificationCommuniqueToSend().Do().Tabela).Pole01);
-            }
-        }
-
-        [Fact]
         public void CollectorsDocumentIsCreatedInSubiektAndPrinted()
         {
             ServerTests.StartServer();

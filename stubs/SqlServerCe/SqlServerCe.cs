@@ -42,8 +42,6 @@ namespace System.Data.SqlServerCe
         private string connectionString;
         internal SqliteConnection Inner;
 
-        public SqlCeConnection() : this(string.Empty) { }
-
         public SqlCeConnection(string connectionString)
         {
             ConnectionString = connectionString;
@@ -124,11 +122,6 @@ namespace System.Data.SqlServerCe
             // Decimals are bound as doubles so SQLite can compute with money columns.
             if (value is decimal) value = (double)(decimal)value;
             Command.Parameters.AddWithValue(parameterName, value);
-        }
-
-        public void Clear()
-        {
-            Command.Parameters.Clear();
         }
     }
 

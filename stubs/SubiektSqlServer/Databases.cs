@@ -1,3 +1,4 @@
+// Part of the stand-in for Subiekt GT's SQL Server (see Program.cs), which cannot be had on this machine.
 using System;
 using System.IO;
 using Mono.Data.Sqlite;

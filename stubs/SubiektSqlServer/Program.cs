@@ -17,10 +17,11 @@ namespace SubiektSqlServer
 
         public static int Main(string[] args)
         {
+            bool reset = Array.IndexOf(args, "--reset") >= 0;
+            args = Array.FindAll(args, arg => arg != "--reset");
             int port = args.Length > 0 ? int.Parse(args[0]) : 1433;
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             string file = args.Length > 1 ? args[1] : Path.Combine(baseDir, DemoDatabase + ".sqlite");
-            bool reset = Array.IndexOf(args, "--reset") >= 0;
 
             Databases databases = new Databases(file, Path.Combine(baseDir, "demo.sql"), reset);
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);

@@ -14,10 +14,6 @@ namespace Microsoft.WindowsMobile.Status
 {
     public enum BatteryLevel
     {
-        VeryLow = 0,
-        Low = 21,
-        Medium = 41,
-        High = 61,
         VeryHigh = 81
     }
 

@@ -38,7 +38,7 @@ int SetWindowLong(void *window, int index, int value)
     return 0;
 }
 
-/* Each new message name gets the next number from the range Windows uses for them. */
+/* Each call gets the next number from the range Windows uses for registered messages; names are not kept. */
 uint32_t RegisterWindowMessage(const uint16_t *name)
 {
     static uint32_t next = 0xC000;

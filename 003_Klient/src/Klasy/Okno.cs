@@ -10,9 +10,6 @@ namespace Klient.Klasy
     {
         public static void StanOkna(Form form)
         {
-            // The layout is for the device's screen, so the client area keeps its designed size.
-            Size clientSize = form.ClientSize;
-            form.ClientSize = clientSize;
             form.StartPosition = FormStartPosition.Manual;
             form.Location = new Point(0, 0);
             form.WindowState = FormWindowState.Normal;

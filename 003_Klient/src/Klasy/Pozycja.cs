@@ -3,9 +3,9 @@ using System;
 namespace Klient.Klasy
 {
     /// <summary>
-    /// One document line loaded for completion. It holds the quantity on the document (Ilosc) and
-    /// the quantity completed so far (IloscKompletacja), and both progress strings are derived from
-    /// these two values.
+    /// One document line loaded for completion. It holds the quantity completed so far (Ilosc) and
+    /// the ordered quantity to complete (IloscKompletacja), and both progress strings are derived
+    /// from these two values.
     /// </summary>
     public class Pozycja
     {
@@ -43,11 +43,11 @@ namespace Klient.Klasy
         /// </summary>
         private decimal cenaBrutto;
         /// <summary>
-        /// Ilosc produktu na dokumencie
+        /// Ilosc skompletowana
         /// </summary>
         private decimal ilosc;
         /// <summary>
-        /// Informacja o ilosci zeskompletowanej
+        /// Ilosc do skompletowania (zamowiona)
         /// </summary>
         private decimal iloscKompletacja;
         /// <summary>
@@ -172,13 +172,13 @@ namespace Klient.Klasy
         }
 
         /// <summary>
-        /// Zwraca informacje o ilosci jaka zostala skompletowana dla pozycji w postaci ilosc(na dokumencie)/ilosc skompletowana
+        /// Zwraca informacje o ilosci jaka zostala skompletowana dla pozycji w postaci ilosc skompletowana/ilosc do skompletowania
         /// </summary>
         public string CompletionProgressInformQuantity
         {
-            // The document quantity comes first and the completed quantity second, e.g. 4 on the
-            // document with 3 completed gives "4/3". Decimals print with their stored scale, so
-            // 4.000 shows as "4.000".
+            // The completed quantity comes first and the ordered quantity second, e.g. 3 completed
+            // of 4 ordered gives "3/4". Decimals print with their stored scale, so 4.000 shows as
+            // "4.000".
             get { return string.Format("{0}/{1}", Ilosc, IloscKompletacja); }
         }
 

@@ -332,8 +332,8 @@ namespace Klient.Klasy
 
             RunTimeoutChecker();
 
-            // Update sets this to false when a Timeout message arrives, so the loop ends after its
-            // next receive returns.
+            // Update sets this to false when a Timeout message arrives and shuts the socket down,
+            // so a receive still waiting returns and the loop ends.
             _shouldDo = true;
 
             try
