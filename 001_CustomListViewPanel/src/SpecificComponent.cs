@@ -52,7 +52,7 @@ namespace CustomListViewPanel
             this.labelValue.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
             this.labelValue.Location = new System.Drawing.Point(0, 11);
             this.labelValue.Name = "labelValue";
-            this.labelValue.Size = new System.Drawing.Size(70, 11);
+            this.labelValue.Size = new System.Drawing.Size(70, 12);
             // 
             // SpecificComponent
             // 
@@ -62,7 +62,7 @@ namespace CustomListViewPanel
             this.Controls.Add(this.labelValue);
             this.Controls.Add(this.labelKey);
             this.Name = "SpecificComponent";
-            this.Size = new System.Drawing.Size(70, 22);
+            this.Size = new System.Drawing.Size(70, 23);
             this.ResumeLayout(false);
         }
 
@@ -81,7 +81,7 @@ namespace CustomListViewPanel
             this.InitializeComponent();
             this.Width = componentSize;
             // The key label sits at the top and the value label 11 pixels below it, so one pair
-            // fills the 22 pixel height.
+            // fills the 23 pixel height.
             this.SetKey(item.Key, componentSize);
             this.SetValue(item.Value, componentSize);
         }

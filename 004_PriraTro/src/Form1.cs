@@ -47,11 +47,6 @@ namespace PriraTro
             {
                 new RemoveDisconnectedCollectorFromList().Do((string)objectData);
             }
-            if (information == Information.InstallingProgramOnCollectorError)
-            {
-                Invoke((MethodInvoker)delegate { MessageBox.Show(objectData as string, Text); });
-                return;
-            }
             string argument = objectData == null ? string.Empty : objectData.ToString();
             SubiektIdentificationData operatorData = objectData as SubiektIdentificationData;
             if (operatorData != null)

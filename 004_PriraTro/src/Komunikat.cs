@@ -218,6 +218,11 @@ namespace PriraTro
                 Wynik = "Wystąpił błąd przy próbie uruchomienia instancji Subiekta GT: " + argument;
             }
 
+            if (logtyp == RodzajLogu.InstallingProgramOnCollectorError)
+            {
+                Wynik = "Błąd instalacji na kolektorze: " + argument;
+            }
+
             // The text is returned as built. The prefix and argument are not trimmed or
             // reformatted, so any spacing in the literals goes into the report unchanged.
             return Wynik;

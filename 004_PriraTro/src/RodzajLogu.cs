@@ -25,5 +25,6 @@ public enum RodzajLogu
     DocumentPrintedSuccesfull,
     DocumentPrintingError,
     SubiektGtInstanceIsRunning,
-    ErrorRunningSubiektGtInstance
+    ErrorRunningSubiektGtInstance,
+    InstallingProgramOnCollectorError
 };

@@ -596,8 +596,7 @@ namespace Klient.Klasy
         }
 
         /// <summary>
-        /// Multi-line summary for display. The hh format is a 12-hour clock, so morning and
-        /// afternoon times look the same. Each value and count runs its own query.
+        /// Multi-line summary for display. Each value and count runs its own query.
         /// </summary>
         public string DokumentInfo()
         {
@@ -608,8 +607,7 @@ namespace Klient.Klasy
                 result += "Podtytuł: " + Podtytul + "\n";
             result += "Magazyn: " + this.MagazynNazwa + "\n\n";
             result += this.Kontrahent.Nazwa + "\n\n";
-            // hh is the 12-hour clock with no AM/PM marker, so 14:05 shows as 02:05.
-            result += "   Data: " + this.Data.ToString("yyyy-MM-dd hh:mm") + "\n";
+            result += "   Data: " + this.Data.ToString("yyyy-MM-dd HH:mm") + "\n";
             result += "Wartość: " + this.WartoscNetto.ToString("#0.00") + " [" + this.WartoscBrutto.ToString("#0.00") + "]\n";
             result += "Pozycje: " + this.IlePozycji.ToString();
 

@@ -153,7 +153,7 @@ namespace Klient
             }
             using (CompletionWindow okno = new CompletionWindow())
             {
-                new CompletionProcessController(okno, dokument, _magazyny);
+                new CompletionProcessController(okno, dokument, new List<Warehouse>(_magazyny));
                 okno.ShowDialog();
             }
         }

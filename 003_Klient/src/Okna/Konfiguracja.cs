@@ -63,16 +63,16 @@ namespace Klient
             CheckField("Nie zezwalaj ponad stan", "NieZezwalajPonadStan");
             CheckField("Sumuj ilość istniejących towarów", "DefaultAddingOnDocumentQuantityOfExistingProducts");
             TextField("Ilość domyślna:", "AutoIlosc");
-            ComboField("Towary na liście:", "DisplayingProductsSettings", Values<DisplayingProductsOnListSettings>(v => new DisplayingProductsSettings().ConvertSettingToInt(v)));
+            ComboField("Towary na liście:", "DisplayingProductsSettings", Values<DisplayingProductsOnListSettings>(v => new DisplayingProductsSettings().ConvertSettingToInt(v), "Symbol", "Nazwa", "Symbol i nazwa", "Nazwa i symbol"));
             TextField("Miejsca po przecinku (ilość):", "AccuracyDisplayingOnDocumentsQuantityOfProduct");
-            ComboField("Domyślny podtytuł:", "DocumentSubtitleDefaultText", Values<DocumentSubtitleDefaultText>(v => new DocumentSubtitleDefaultsTexts().ConvertMethodToInt(v)));
+            ComboField("Domyślny podtytuł:", "DocumentSubtitleDefaultText", Values<DocumentSubtitleDefaultText>(v => new DocumentSubtitleDefaultsTexts().ConvertMethodToInt(v), "Wpisywany przy edycji", "Stały tekst", "Kategoria", "Odebrał"));
             TextField("Stały podtytuł:", "DocumentSubtitleConstantText");
-            ComboField("Pole dodatkowe 1:", "Pole01Type", Values<Okna.PoleType>(v => (int)v));
-            ComboField("Pole dodatkowe 2:", "Pole02Type", Values<Okna.PoleType>(v => (int)v));
+            ComboField("Pole dodatkowe 1:", "Pole01Type", Values<Okna.PoleType>(v => (int)v, "Brak", "Tekst", "Liczba", "Data"));
+            ComboField("Pole dodatkowe 2:", "Pole02Type", Values<Okna.PoleType>(v => (int)v, "Brak", "Tekst", "Liczba", "Data"));
 
             Page("Skanowanie");
-            ComboField("Szukanie towaru:", "SearchingProductMethod", Values<SearchingProductMethods>(v => new SearchingProductsMethods().ConvertMethodToInt(v)));
-            ComboField("Jednostka miary:", "UsingProductUnitMethod", Values<UsingProductMeasurmentUnit>(v => new UsingProductsMeasurmentsUnits().ConvertMethodToInt(v)));
+            ComboField("Szukanie towaru:", "SearchingProductMethod", Values<SearchingProductMethods>(v => new SearchingProductsMethods().ConvertMethodToInt(v), "Kod kreskowy", "Symbol", "Nazwa"));
+            ComboField("Jednostka miary:", "UsingProductUnitMethod", Values<UsingProductMeasurmentUnit>(v => new UsingProductsMeasurmentsUnits().ConvertMethodToInt(v), "Podstawowa", "Zdefiniowana", "Pytaj, gdy jest kilka"));
             _definedUnit = ComboField("Jednostka zdefiniowana:", "DefinedMeasurmentUnit", new List<KeyValuePair<object, string>> { Pair(Parametry.DefinedMeasurmentUnit, Parametry.DefinedMeasurmentUnit) });
             _priceLevel = ComboField("Poziom cen sprawdzarki:", "PriceCheckerPriceLevelId", new List<KeyValuePair<object, string>> { Pair(Parametry.PriceCheckerPriceLevelId, Parametry.PriceCheckerPriceLevelId.ToString()) });
             Button download = new Button { Text = "Pobierz listy z serwera" };
@@ -92,7 +92,7 @@ namespace Klient
             TextField("Ilość automatyczna:", "CompletionAutomaticDefaultQuantity");
             CheckField("Potwierdzaj ilością automatyczną", "ConfirmCompletedPositionWithAutomaticQuantity");
             TextField("Miejsca po przecinku (ilość):", "AccuracyDisplayingOnCompletationQuantityOfProduct");
-            ComboField("Kolumna na liście:", "KompletacjaDisplayColumn", Values<DisplayingProductsOnListSettings>(v => (int)v));
+            ComboField("Kolumna na liście:", "KompletacjaDisplayColumn", Values<DisplayingProductsOnListSettings>(v => (int)v, "Symbol", "Nazwa", "Symbol i nazwa", "Nazwa i symbol"));
             CheckField("Postęp w procentach", "KompletacjaCzyInfoOSkompletowaniuPozycjiWgProcent");
             CheckField("Kod kreskowy po błędnym odczycie", "KompletacjaCzyKodKreskowyPoBlednymOdczycie");
             CheckField("Dodawaj ilość do skompletowanej", "KompletacjaCzyDodacIloscDoSkompletowania");
@@ -168,12 +168,13 @@ namespace Klient
             return new KeyValuePair<object, string>(value, text);
         }
 
-        private static List<KeyValuePair<object, string>> Values<T>(Func<T, int> toInt)
+        /// <summary>The enum's values with a caption each, in the order of their numbers.</summary>
+        private static List<KeyValuePair<object, string>> Values<T>(Func<T, int> toInt, params string[] captions)
         {
             List<KeyValuePair<object, string>> values = new List<KeyValuePair<object, string>>();
             foreach (T value in Enum.GetValues(typeof(T)))
             {
-                if (toInt(value) >= 0) values.Add(Pair(toInt(value), value.ToString()));
+                if (toInt(value) >= 0) values.Add(Pair(toInt(value), captions[values.Count]));
             }
             return values;
         }
