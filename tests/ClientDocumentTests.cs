@@ -59,6 +59,8 @@ namespace Tests
                 Dokument loaded = new Dokument();
                 Assert.True(loaded.WczytajZBazy(wz.Id));
                 Assert.Equal("WZ 7/2026", loaded.NrDokumentu);
+                loaded.Data = new System.DateTime(2026, 12, 13, 17, 21, 0);
+                Assert.Contains("Data: 2026-12-13 17:21", loaded.DokumentInfo());
 
                 Assert.True(new Usun().Dokument(wz.Id));
                 Assert.Empty(new PositionRepository().GetAllForDocument(wz.Id));
