@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -13,39 +14,40 @@ namespace Klient.Common
     {
         public static void Attach(Control view, INotifyPropertyChanged viewModel)
         {
-            viewModel.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e) { Refresh(view, viewModel, e.PropertyName); };
-            WriteSelections(view);
-        }
-
-        /// <summary>Mono never writes a combo box's SelectedItem back: it is written when the user picks an item.</summary>
-        private static void WriteSelections(Control control)
-        {
-            foreach (Binding binding in control.DataBindings)
+            viewModel.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
+            {
+                foreach (Binding binding in Bindings(view))
+                {
+                    if (binding.DataSource == viewModel && binding.BindingMemberInfo.BindingMember == e.PropertyName)
+                    {
+                        binding.ReadValue();
+                    }
+                }
+            };
+            // Mono never writes a combo box's SelectedItem back: it is written when the user picks an item.
+            foreach (Binding binding in Bindings(view))
             {
                 if (binding.PropertyName == "SelectedItem")
                 {
                     Binding selection = binding;
-                    ((ComboBox)control).SelectionChangeCommitted += delegate { selection.WriteValue(); };
+                    ((ComboBox)binding.Control).SelectionChangeCommitted += delegate { selection.WriteValue(); };
                 }
-            }
-            foreach (Control child in control.Controls)
-            {
-                WriteSelections(child);
             }
         }
 
-        private static void Refresh(Control control, object viewModel, string property)
+        /// <summary>The bindings of the control and of all controls inside it.</summary>
+        private static IEnumerable<Binding> Bindings(Control control)
         {
             foreach (Binding binding in control.DataBindings)
             {
-                if (binding.DataSource == viewModel && binding.BindingMemberInfo.BindingMember == property)
-                {
-                    binding.ReadValue();
-                }
+                yield return binding;
             }
             foreach (Control child in control.Controls)
             {
-                Refresh(child, viewModel, property);
+                foreach (Binding binding in Bindings(child))
+                {
+                    yield return binding;
+                }
             }
         }
     }

@@ -47,6 +47,9 @@ namespace Klient
             TextField("Hasło operatora:", "SubiektUserPassword").PasswordChar = '*';
             TextField("Kod odblokowujący:", "UnlockCode");
 
+            string[] productColumns = { "Symbol", "Nazwa", "Symbol i nazwa", "Nazwa i symbol" };
+            string[] fieldTypes = { "Brak", "Tekst", "Liczba", "Data" };
+
             Page("Dokumenty");
             Caption("Typy dokumentów:");
             TypyDokumentowInt[] chosen = new DocumentsTypesAsString().GetFromString(Parametry.DocumentsTypes);
@@ -63,12 +66,12 @@ namespace Klient
             CheckField("Nie zezwalaj ponad stan", "NieZezwalajPonadStan");
             CheckField("Sumuj ilość istniejących towarów", "DefaultAddingOnDocumentQuantityOfExistingProducts");
             TextField("Ilość domyślna:", "AutoIlosc");
-            ComboField("Towary na liście:", "DisplayingProductsSettings", Values<DisplayingProductsOnListSettings>(v => new DisplayingProductsSettings().ConvertSettingToInt(v), "Symbol", "Nazwa", "Symbol i nazwa", "Nazwa i symbol"));
+            ComboField("Towary na liście:", "DisplayingProductsSettings", Values<DisplayingProductsOnListSettings>(v => new DisplayingProductsSettings().ConvertSettingToInt(v), productColumns));
             TextField("Miejsca po przecinku (ilość):", "AccuracyDisplayingOnDocumentsQuantityOfProduct");
             ComboField("Domyślny podtytuł:", "DocumentSubtitleDefaultText", Values<DocumentSubtitleDefaultText>(v => new DocumentSubtitleDefaultsTexts().ConvertMethodToInt(v), "Wpisywany przy edycji", "Stały tekst", "Kategoria", "Odebrał"));
             TextField("Stały podtytuł:", "DocumentSubtitleConstantText");
-            ComboField("Pole dodatkowe 1:", "Pole01Type", Values<Okna.PoleType>(v => (int)v, "Brak", "Tekst", "Liczba", "Data"));
-            ComboField("Pole dodatkowe 2:", "Pole02Type", Values<Okna.PoleType>(v => (int)v, "Brak", "Tekst", "Liczba", "Data"));
+            ComboField("Pole dodatkowe 1:", "Pole01Type", Values<Okna.PoleType>(v => (int)v, fieldTypes));
+            ComboField("Pole dodatkowe 2:", "Pole02Type", Values<Okna.PoleType>(v => (int)v, fieldTypes));
 
             Page("Skanowanie");
             ComboField("Szukanie towaru:", "SearchingProductMethod", Values<SearchingProductMethods>(v => new SearchingProductsMethods().ConvertMethodToInt(v), "Kod kreskowy", "Symbol", "Nazwa"));
@@ -92,7 +95,7 @@ namespace Klient
             TextField("Ilość automatyczna:", "CompletionAutomaticDefaultQuantity");
             CheckField("Potwierdzaj ilością automatyczną", "ConfirmCompletedPositionWithAutomaticQuantity");
             TextField("Miejsca po przecinku (ilość):", "AccuracyDisplayingOnCompletationQuantityOfProduct");
-            ComboField("Kolumna na liście:", "KompletacjaDisplayColumn", Values<DisplayingProductsOnListSettings>(v => (int)v, "Symbol", "Nazwa", "Symbol i nazwa", "Nazwa i symbol"));
+            ComboField("Kolumna na liście:", "KompletacjaDisplayColumn", Values<DisplayingProductsOnListSettings>(v => (int)v, productColumns));
             CheckField("Postęp w procentach", "KompletacjaCzyInfoOSkompletowaniuPozycjiWgProcent");
             CheckField("Kod kreskowy po błędnym odczycie", "KompletacjaCzyKodKreskowyPoBlednymOdczycie");
             CheckField("Dodawaj ilość do skompletowanej", "KompletacjaCzyDodacIloscDoSkompletowania");
