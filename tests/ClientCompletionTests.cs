@@ -86,6 +86,7 @@ namespace Tests
                 List<Pozycja> positions = new PositionRepository().GetAllForDocument(order.Id);
                 Assert.Equal(new[] { 0m, 0m, 0m }, positions.Select(p => p.Ilosc).ToArray());
                 Assert.Equal(new[] { 10m, 6m, 2m }, positions.Select(p => p.IloscKompletacja).ToArray());
+                Assert.Equal(3, new ProductsPositionsFromLocalDatabase().Get("id_pozycje", "asc", order).Count);
 
                 MainView view = new MainView();
                 new CompletionProcessController(view, order, Warehouses);
@@ -119,7 +120,23 @@ namespace Tests
             {
                 MainView view = new MainView();
                 new CompletionProcessController(view, order, Warehouses);
-                view.Complete("5900000000067", 3m);
+                // The keypad's point is read as such on a terminal whose culture writes a comma.
+                CompletionSelectingPositionViewModel scan = view.ViewModel<CompletionSelectingPositionViewModel>();
+                scan.Execute(scan.BarcodeReadedCommand, "5900000000067");
+                view.ViewModel<CompletionAddingQuantityViewModel>().QuantityToAdd = "1.5";
+                System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
+                try
+                {
+                    typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(view.Shown, new object[] { new KeyPressEventArgs('\r') });
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+                Assert.Equal(1.5m, new PositionRepository().GetAllForDocument(order.Id).Single(p => p.Symbol == "CUKIER-1KG").Ilosc);
+                view.Complete("5900000000067", 1.5m);
                 CompletionSelectingPositionViewModel select = view.ViewModel<CompletionSelectingPositionViewModel>();
                 select.Execute(select.ReturnCommand, null);
                 Assert.Contains("Dokument nieskompletowany. Czy chcesz odłożyć dokument?", view.Infos);
@@ -138,6 +155,15 @@ namespace Tests
                 realise.Execute(realise.UpdateDocumentCommand, null);
                 Assert.Contains("Zamówienie zaktualizowane w Subiekcie GT", again.Infos);
                 Assert.Equal(3m, Subiekt("SELECT ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = 2 AND ob_DokHanLp = 2"));
+
+                ServerConnection.GetInstance().CloseConnection();
+                Klient.Parametry.Serwer = string.Empty;
+                bool autoConnect = Klient.Parametry.AutoConnect;
+                Klient.Parametry.AutoConnect = true;
+                ActionWithCompletedOrder withoutServer = new ActionWithCompletedOrder();
+                withoutServer.Execute(resumed.GetCommuniqueForUpdateCompletedDocument());
+                Klient.Parametry.AutoConnect = autoConnect;
+                Assert.True(withoutServer.IsError);
             }
             finally
             {

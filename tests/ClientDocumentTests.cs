@@ -4,7 +4,9 @@ using Klient.BazaDanych.Models;
 using Klient.BazaDanych.Repositories;
 using Klient.Interfaces;
 using Klient.Klasy;
+using Klient.Okna;
 using Klient.ViewModel;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Tests
@@ -64,6 +66,7 @@ namespace Tests
 
                 Assert.True(new Usun().Dokument(wz.Id));
                 Assert.Empty(new PositionRepository().GetAllForDocument(wz.Id));
+                Assert.True(NewDocument("ZK", 16, 1).Skompletowany());
             }
             finally
             {
@@ -97,6 +100,35 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void PositionDialogsShowTheEnabledExtraFieldsAndTakeOnlyAListedUnit()
+        {
+            PoleType pole02Type = Klient.Parametry.Pole02Type;
+            Klient.Parametry.Pole02Type = PoleType.Tekst;
+            try
+            {
+                using (EdycjaPozycji edit = new EdycjaPozycji { TrybDodawania = TrybEdycji.EdycjaDokumentu, Pozycja = new Pozycja { Nazwa = "Sok", Barcode = "5900000000029" } })
+                {
+                    edit.Show();
+                    Assert.True(edit.Controls.Find("textBoxPole02", true)[0].Visible);
+                }
+            }
+            finally
+            {
+                Klient.Parametry.Pole02Type = pole02Type;
+            }
+
+            SelectProductUnitViewModel units = new SelectProductUnitViewModel(new List<MeasurmentUnit> { new MeasurmentUnit { Id = "karton" } });
+            using (SelectProductUnit select = new SelectProductUnit(units))
+            {
+                select.Show();
+                // Text typed into the box that matches no unit leaves no item selected.
+                ((ComboBox)select.Controls.Find("comboBoxSelectUnit", true)[0]).SelectedIndex = -1;
+                ((Button)select.Controls.Find("buttonOk", true)[0]).PerformClick();
+                Assert.Null(units.GetSelectedUnit());
+            }
+        }
+
         private class EditView : IEditView
         {
             public readonly List<string> Messages = new List<string>();
@@ -124,6 +156,9 @@ namespace Tests
                 Assert.Contains("Ten typ dokumentu wymaga określenia kontrahenta", view.Messages);
 
                 viewModel.DocumentType = types[2];
+                viewModel.Execute(viewModel.EditDocumentCommand, null);
+                Assert.Contains("Magazyn docelowy musi być innny niż źródłowy", view.Messages);
+                view.Messages.Clear();
                 viewModel.DestinationWarehouse = warehouses[0];
                 viewModel.Execute(viewModel.EditDocumentCommand, null);
                 Assert.Contains("Magazyn docelowy musi być innny niż źródłowy", view.Messages);
@@ -138,6 +173,8 @@ namespace Tests
                 Assert.Equal(9, saved.TypSubiekta);
                 Assert.Equal(2, saved.DestinationWarehouseId);
                 Assert.Equal("Dostawa do sklepu", saved.Podtytul);
+
+                Assert.Null(new EditDocumentViewModel(view, NewDocument("INW", 52, -1), warehouses, new List<DocumentCategory>(), new List<User>(), types).DocumentType);
             }
             finally
             {

@@ -36,6 +36,25 @@ namespace Tests
             byte[] prefix = Encoding.ASCII.GetBytes((xml.Length + 10).ToString("0000000000"));
             Client.GetStream().Write(prefix, 0, 10);
             Client.GetStream().Write(xml.ToArray(), 0, (int)xml.Length);
+            return Read();
+        }
+
+        /// <summary>Sends the framed requests in one write, so the server receives them back to back.</summary>
+        public void SendAtOnce(params DataTable[] requests)
+        {
+            MemoryStream frames = new MemoryStream();
+            foreach (DataTable request in requests)
+            {
+                MemoryStream xml = new MemoryStream();
+                request.WriteXml(xml, XmlWriteMode.WriteSchema);
+                frames.Write(Encoding.ASCII.GetBytes((xml.Length + 10).ToString("0000000000")), 0, 10);
+                xml.WriteTo(frames);
+            }
+            Client.GetStream().Write(frames.ToArray(), 0, (int)frames.Length);
+        }
+
+        public KomunikatClass Read()
+        {
             int length = int.Parse(Encoding.ASCII.GetString(ReadExactly(10)));
             KomunikatClass reply = new KomunikatClass(RodzajTabeli.Pusta);
             reply.Tabela.ExtendedProperties.Clear();

@@ -23,7 +23,7 @@ namespace Tests
             List<object> items = new List<object>();
             for (int i = 0; i < 6; i++)
             {
-                items.Add(new Row { Symbol = "S" + i });
+                items.Add(new Row { Symbol = i < 5 ? "S" + i : null });
             }
             panel.Items = items;
 

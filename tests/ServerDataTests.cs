@@ -62,6 +62,11 @@ namespace Tests
                 Assert.Contains(units, r => (string)r["Id"] == "szt." && (decimal)r["ConverterValue"] == 1m);
                 DataRow[] productUnits = Rows(collector.Ask(cpu.GetMeasurmentsUnitsForProductQuery(4).Tabela));
                 Assert.Equal(new[] { "opak.", "karton" }, productUnits.Select(r => r["Id"]).ToArray());
+
+                ServerSferaTests.Query("INSERT INTO tw_JednMiary VALUES (5, 'worek', NULL)");
+                collector.Ask(cpu.GetMeasurmentsUnitsForProductQuery(5).Tabela);
+                Assert.Equal(3, Rows(collector.Ask(cpu.ZapytanieListaStawekVAT().Tabela)).Length);
+                ServerSferaTests.Query("DELETE FROM tw_JednMiary WHERE jm_IdJednMiary = 'worek'");
             }
         }
 
@@ -81,6 +86,11 @@ namespace Tests
                 Assert.Equal("KAWA-250", anyWarehouse["Symbol"]);
                 Assert.Equal(14.90m, (decimal)anyWarehouse["CenaNetto"]);
                 Assert.Equal(24.5m, (decimal)anyWarehouse["StanMagazynu"]);
+                Assert.Equal(13.90m, (decimal)Rows(collector.Ask(cpu.ZapytanieTowarSymbol("KAWA", 1, -14, 0).Tabela)).Single()["CenaNetto"]);
+                DataRow noPriceAtLevel = Rows(collector.Ask(cpu.ZapytanieTowarSymbol("SOK", 1, -10, 0).Tabela)).Single();
+                Assert.Equal("SOK-1L", noPriceAtLevel["Symbol"]);
+                Assert.Equal(0m, (decimal)noPriceAtLevel["CenaNetto"]);
+                Assert.NotEqual(0m, (decimal)noPriceAtLevel["Vat"]);
 
                 KomunikatClass byName = collector.Ask(cpu.ProductByNameQuery("Cukier", 1, 1, 0).Tabela);
                 Assert.Equal("CUKIER-1KG", Rows(byName).Single()["Symbol"]);
@@ -91,6 +101,10 @@ namespace Tests
                 Assert.Equal(new[] { "SOK-1L" }, Rows(collector.Ask(cpu.SzukanieTowar("Sok", false).Tabela)).Select(r => r["Symbol"]).ToArray());
                 Assert.Empty(Rows(collector.Ask(cpu.SzukanieTowar("wycofany", false).Tabela)));
                 Assert.Equal(new[] { "WYCOFANY" }, Rows(collector.Ask(cpu.SzukanieTowar("WY", true).Tabela)).Select(r => r["Symbol"]).ToArray());
+                ServerSferaTests.Query("UPDATE tw__Towar SET tw_Masa = NULL WHERE tw_Symbol = 'KAWA-250'");
+                DataRow[] listed = Rows(collector.Ask(cpu.SzukanieTowar("A", true).Tabela));
+                ServerSferaTests.Query("UPDATE tw__Towar SET tw_Masa = 0.25 WHERE tw_Symbol = 'KAWA-250'");
+                Assert.Equal(0m, (decimal)listed.Single(r => (string)r["Symbol"] == "KAWA-250")["Waga"]);
             }
         }
 
@@ -135,6 +149,12 @@ namespace Tests
                 Assert.Equal(6m, (decimal)juice["Ilosc"]);
                 Assert.Equal("2000000000015;2000000000022;", juice["extraBarcodes"]);
                 Assert.Equal(60, (int)juice["Stan"]);
+
+                ServerSferaTests.Query("DELETE FROM tw_Stan WHERE st_TowId = 4 AND st_MagId = 1");
+                DataRow[] withoutStock = Rows(collector.Ask(cpu.ZapytanieDokumentKompletacjaPozycje(1, true, 1).Tabela));
+                ServerSferaTests.Query("INSERT INTO tw_Stan VALUES (4, 1, 18.5)");
+                Assert.Equal(0, (int)withoutStock.Single(r => (string)r["TowarSymbol"] == "KAWA-250")["Stan"]);
+                Assert.Equal(3, withoutStock.Length);
             }
         }
 

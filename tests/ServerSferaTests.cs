@@ -18,7 +18,7 @@ namespace Tests
     [Collection("Server")]
     public class ServerSferaTests : IClassFixture<SqlStandIn>
     {
-        private static DataTable Query(string sql, params object[] parameters)
+        internal static DataTable Query(string sql, params object[] parameters)
         {
             using (SqlConnection connection = new SqlConnection(SqlConnecter.Instancja.SqlConnection.ConnectionString + ";Password=Demo#2026"))
             using (SqlCommand command = new SqlCommand(sql, connection))
@@ -71,6 +71,8 @@ namespace Tests
                 Assert.Equal(new[] { "WODA-05", "SOK-1L", "KAWA-250" }, positions.Rows.Cast<DataRow>().Select(r => r["tw_Symbol"]).ToArray());
                 Assert.Equal(new[] { 2m, 1m, 3m }, positions.Rows.Cast<DataRow>().Select(r => (decimal)r["ob_Ilosc"]).ToArray());
                 Assert.Equal(new[] { 1.20m, 3.50m, 14.00m }, positions.Rows.Cast<DataRow>().Select(r => (decimal)r["ob_CenaNetto"]).ToArray());
+                Dokument unknown = LocalDocument("WZ", 11, string.Empty, "WODA-05", 1, 1.20m, 1, "NIEZNANY", 1, 1.00m, 2);
+                Assert.Equal("0", collector.Ask(unknown.KomunikatZDokumentem().Tabela).Pole09);
 
                 KomunikatClass printed = collector.Ask(new ClientCpu().ZapytanieDrukujDokument(number, 11).Tabela);
                 Assert.Equal("Informacja", printed.Pole01);
@@ -83,6 +85,8 @@ namespace Tests
                 Assert.StartsWith("IW ", inventory.ValueString);
                 Assert.Equal(7m, (decimal)Query("SELECT ob_Ilosc FROM dok_Pozycja INNER JOIN dok__Dokument ON ob_DokHanId = dok_Id WHERE dok_NrPelny = @nr",
                     "@nr", inventory.ValueString).Rows[0][0]);
+                Dokument unknownCount = LocalDocument("INW", 52, string.Empty, "CUKIER-1KG", 7, 0m, 1, "NIEZNANY", 2, 0m, 2);
+                Assert.Equal("0", collector.Ask(unknownCount.KomunikatZDokumentem().Tabela).Pole09);
             }
             Klient.Program.ConnectionCE.Close();
         }

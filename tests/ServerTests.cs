@@ -73,7 +73,14 @@ namespace Tests
                 KomunikatClass reply = collector.Ask(request);
                 Assert.Equal(Komenda.empty, reply.KomunikatKomenda);
                 Assert.Equal("Komunikat", reply.Tabela.TableName);
+
+                collector.SendAtOnce(request.Tabela, request.Tabela);
+                Assert.Equal("Komunikat", collector.Read().Tabela.TableName);
+                Assert.Equal("Komunikat", collector.Read().Tabela.TableName);
             }
+            TcpClient closed = new TcpClient("127.0.0.1", Port);
+            closed.Close();
+            Assert.ThrowsAny<Exception>(() => new KomunikatClass(RodzajTabeli.Pusta).Send(closed));
         }
 
         [Fact]
@@ -94,7 +101,7 @@ namespace Tests
                 {
                     TcpClient blocked = new TcpClient("127.0.0.1", Port);
                     blocked.ReceiveTimeout = 1500;
-                    Assert.ThrowsAny<Exception>(() => blocked.GetStream().Read(new byte[64], 0, 64));
+                    Assert.Equal(0, blocked.GetStream().Read(new byte[64], 0, 64));
                     blocked.Close();
                 }
                 finally
@@ -141,14 +148,14 @@ namespace Tests
             try
             {
                 Parametry.ServerPort = 8099;
-                Parametry.SQL_Password = "Tajne#1";
+                Parametry.SQL_Password = "Zażółć#1";
                 Parametry.SaveParameters();
                 Parametry.ServerPort = 1;
                 Parametry.SQL_Password = string.Empty;
 
                 Assert.True(Parametry.LoadParameters());
                 Assert.Equal(8099, Parametry.ServerPort);
-                Assert.Equal("Tajne#1", Parametry.SQL_Password);
+                Assert.Equal("Zażółć#1", Parametry.SQL_Password);
             }
             finally
             {

@@ -73,12 +73,14 @@ namespace CustomListViewPanel
         public KeyEventHandler KeyPressed;
         private void item_KeyDown(object sender, KeyEventArgs e)
         {
-            KeyPressed(this, e);
+            if (KeyPressed != null)
+                KeyPressed(this, e);
         }
 
         private void item_Click(object sender, EventArgs e)
         {
-            Clicked(this, null);
+            if (Clicked != null)
+                Clicked(this, null);
         }
         public void MakeBorder()
         {
@@ -111,7 +113,8 @@ namespace CustomListViewPanel
         }
         private void PositionView_Click(object sender, EventArgs e)
         {
-            Clicked(this, null);
+            if (Clicked != null)
+                Clicked(this, null);
         }
         /// <summary> 
         /// Clean up any resources being used.

@@ -104,9 +104,9 @@ namespace CustomListViewPanel
 
         private string GetValueFromPositionProperty(string property)
         {
-            // Throws if the property name is absent or its value is null; any value type is shown
-            // through ToString.
-            return this._position.GetType().GetProperty(property).GetValue(_position, null).ToString();
+            // Throws if the property name is absent; a null value is shown empty and any other
+            // value through ToString.
+            return System.Convert.ToString(this._position.GetType().GetProperty(property).GetValue(_position, null));
         }
     }
 }

@@ -475,6 +475,7 @@ namespace Klient
             DokumentyKompletacja dkomp = new DokumentyKompletacja();
             Kursor.Ukryj();
             dkomp.ShowDialog();
+            dkomp.Dispose();
             GC.Collect();
         }
 

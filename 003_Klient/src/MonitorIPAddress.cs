@@ -61,17 +61,23 @@ namespace Klient
 
         public void AddObserver(IWatchingObject observer)
         {
-            _obserwers.Add(observer);
+            lock (_obserwers) _obserwers.Add(observer);
         }
 
         public void DeleteObserver(IWatchingObject observer)
         {
-            _obserwers.Remove(observer);
+            lock (_obserwers) _obserwers.Remove(observer);
         }
 
+        /// <summary>
+        /// Runs on the timer's thread while windows add and remove observers, so it notifies a
+        /// copy of the list.
+        /// </summary>
         public void InformObserver(Message message, object data)
         {
-            foreach (IWatchingObject watchingObject in _obserwers)
+            List<IWatchingObject> obserwers;
+            lock (_obserwers) obserwers = new List<IWatchingObject>(_obserwers);
+            foreach (IWatchingObject watchingObject in obserwers)
             {
                 watchingObject.Update(message, data);
             }

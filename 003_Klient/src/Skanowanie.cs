@@ -793,9 +793,8 @@ namespace Klient
         {
             Button tmp = ((Button)sender);
 
-            // The test is on the search box selection, but the digit is written into the quantity
-            // box.
-            if (this.textBoxSearchedPhrase.SelectedText.Length > 0)
+            // A digit replaces the selected quantity, or is added to it.
+            if (this.textBoxIlosc.SelectedText.Length > 0)
             {
                 this.textBoxIlosc.Text = tmp.Text;
             }

@@ -52,7 +52,9 @@ namespace PriraTro
 
                     for (int x = 0; x < sqlTableCount; x++)
                     {
-                        conn.ChangeDatabase(tableSql[x]);
+                        // A database this login cannot open is left out, and the scan goes on.
+                        try { conn.ChangeDatabase(tableSql[x]); }
+                        catch (SqlException) { continue; }
                         sqlDataReader = Subiektquery.ExecuteReader();
                         sqlDataReader.Read();
                         // HasRows is true when the current database has at least one matching

@@ -19,7 +19,7 @@ namespace PriraTro
             {
                 // A default instance is listed by server name alone. A named one is listed as
                 // SERVER\INSTANCE.
-                if (row["InstanceName"].Equals(string.Empty))
+                if (row["InstanceName"].ToString().Equals(string.Empty))
                 {
                     serversList.Add(row["ServerName"].ToString());
                 }

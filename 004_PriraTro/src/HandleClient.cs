@@ -199,7 +199,9 @@ namespace PriraTro
                 {
                     do
                     {
-                        receivedBytesCount = _clientSocket.Client.Receive(buffer);
+                        // The header is read on its own and then no more than the rest of this
+                        // message, so bytes of a message sent right after it stay for the next one.
+                        receivedBytesCount = _clientSocket.Client.Receive(buffer, first ? 10 : Math.Min(buffer.Length, allMessageSize - totalReceivedBytesCount), SocketFlags.None);
                         if (receivedBytesCount == 0) break;
 
                         if (first)

@@ -69,7 +69,10 @@ namespace PriraTro
                     process.Start();
                     process.WaitForExit();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    InformObserwers(Information.InstallingProgramOnCollectorError, ex.Message);
+                }
             }
         }
 

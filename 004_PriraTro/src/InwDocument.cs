@@ -23,8 +23,8 @@ namespace PriraTro
             // text below.
             inwDocument = _subiektInstance.InwentaryzacjaManager.Dodaj(DateTime.Now.ToString("yyyy-MM-dd"));
             inwDocument.Uwagi = "Manager SGT On-line";
-            // Each row needs symbol and ilosc (decimal). A row that throws is skipped, and the
-            // rest are still added. inwPosition holds only the last line added.
+            // Each row needs symbol and ilosc (decimal). A row that throws stops the document,
+            // so it is not saved without that line. inwPosition holds only the last line added.
             foreach (System.Data.DataRow row in komunikat.Tabela.Rows)
             {
                 try
@@ -33,7 +33,9 @@ namespace PriraTro
                     inwPosition.StanFaktyczny = (decimal)row["ilosc"];
                 }
                 catch (Exception exc)
-                { }
+                {
+                    throw;
+                }
             }
         }
 

@@ -184,6 +184,8 @@ namespace PriraTro
             }
             catch
             {
+                // The caller reports a message that could not be sent.
+                throw;
             }
             transport.Close();
             ms.Close();

@@ -136,8 +136,8 @@ namespace PriraTro
 
         /// <summary>
         /// Expects the columns symbol, measurmentUnitOnDoc, cenan, cenab, rabat (int) and ilosc
-        /// (decimal). A row that throws on any of these is skipped, and the document keeps the
-        /// other rows.
+        /// (decimal). A row that throws on any of these stops the document, so it is not saved
+        /// without that line.
         /// </summary>
         private void SetPosition(KomunikatClass komunikat, SubiektDokumentEnum typ_dokumentu)
         {
@@ -170,7 +170,9 @@ namespace PriraTro
                     position.IloscJm = (decimal)row["ilosc"];
                 }
                 catch (Exception exc)
-                { }
+                {
+                    throw;
+                }
             }
         }
 

@@ -211,7 +211,7 @@ namespace PriraTro
                 DES.Key = byteHash;
                 DES.Mode = System.Security.Cryptography.CipherMode.ECB;
 
-                byte[] Buffer = ASCIIEncoding.ASCII.GetBytes(strToEncrypt);
+                byte[] Buffer = Encoding.UTF8.GetBytes(strToEncrypt);
                 return Convert.ToBase64String(DES.CreateEncryptor().TransformFinalBlock(Buffer, 0, Buffer.Length));
 
             }
@@ -256,7 +256,7 @@ namespace PriraTro
                 // Konwertujemy do postaci tablicy znaków
                 byte[] Buffer = Convert.FromBase64String(strEncrypted);
 
-                string strDecrypted = Encoding.ASCII.GetString(DES.CreateDecryptor().TransformFinalBlock(Buffer, 0, Buffer.Length), 0, DES.CreateDecryptor().TransformFinalBlock(Buffer, 0, Buffer.Length).Length);
+                string strDecrypted = Encoding.UTF8.GetString(DES.CreateDecryptor().TransformFinalBlock(Buffer, 0, Buffer.Length), 0, DES.CreateDecryptor().TransformFinalBlock(Buffer, 0, Buffer.Length).Length);
 
                 // Czyścimy zmienne
                 DES = null;

@@ -93,10 +93,11 @@ namespace PriraTro
                 //obsługa klienta
                 if (Program.TabelaBannedIP.Select("ip='" + ((IPEndPoint)client.Client.RemoteEndPoint).Address.ToString() + "'", "").Length > 0)
                 {
+                    client.Close();
                 }
                 else
                 {
-                    if (ConnectedClients.GetInstance().GetNumberOfClients() > Program.MaksConnections)
+                    if (ConnectedClients.GetInstance().GetNumberOfClients() >= Program.MaksConnections)
                     {
                         client.Close();
                     }

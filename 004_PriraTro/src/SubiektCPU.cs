@@ -409,7 +409,7 @@ namespace PriraTro
                     towar.Nazwa = sqlReader["tw_Nazwa"].ToString();
                     towar.KodKreskowy = sqlReader["tw_PodstKodKresk"].ToString();
                     towar.Symbol = sqlReader["tw_Symbol"].ToString();
-                    towar.StanMag = (decimal)sqlReader["st_Stan"];
+                    towar.StanMag = sqlReader["st_Stan"] is DBNull ? 0 : (decimal)sqlReader["st_Stan"];
                     towar.Currency = sqlReader["tc_IdWaluta0"].ToString();
                     string temp = sqlReader["tw_Masa"].ToString();
                     if (!string.IsNullOrEmpty(temp))
@@ -472,7 +472,7 @@ namespace PriraTro
                             else
                                 cmdTowarCena.CommandText = "declare @p2 money;set @p2=NULL;exec spSub_CenyPoziom_13 @tw_id,NULL,@p2 output;select @p2";
                         }
-                        if (rodzaj_ceny == -14) cmdTowarCena.CommandText = "declare @p2 money;set @p2=NULL;exec spSub_CenyPoziom_10 @tw_id,@p2 output;select @p2";
+                        if (rodzaj_ceny == -14) cmdTowarCena.CommandText = "declare @p2 money;set @p2=NULL;exec spSub_CenyPoziom_14 @tw_id,@p2 output;select @p2";
                         if (rodzaj_ceny == -15)
                         {
                             if (IdKontrahenta > 0)
@@ -484,8 +484,10 @@ namespace PriraTro
                         // Added for every query. Texts without @kh_id leave it unused.
                         cmdTowarCena.Parameters.AddWithValue("@kh_id", IdKontrahenta);
                         // Only the net price comes from the procedure. The gross price is worked
-                        // out from it after the VAT rate is read.
-                        towar.CenaNetto = (decimal)cmdTowarCena.ExecuteScalar();
+                        // out from it after the VAT rate is read. A product with no price at this
+                        // level gets NULL, shown as 0.
+                        object cenaNetto = cmdTowarCena.ExecuteScalar();
+                        towar.CenaNetto = cenaNetto is DBNull ? 0 : (decimal)cenaNetto;
                         cmdTowarCena.Dispose();
                     }
                     // A product counts as found only when its symbol is not empty. Both the VAT
@@ -634,8 +636,8 @@ namespace PriraTro
         /// </summary>
         public KomunikatClass TowarListaWyszukiwaniaPobierz(string szukane, SzukaniaWg szukaj_gdzie)
         {
-            // One Towar object is reused for each row. Weight is only set when tw_Masa has a
-            // value, so a row without a weight keeps the weight of the row before it.
+            // One Towar object is reused for each row, so each row resets the weight before
+            // tw_Masa is read.
             Towar towar = new Towar();
             KomunikatClass komunikat = new KomunikatClass(RodzajTabeli.Towar);
             komunikat.ValueString = szukane;
@@ -678,6 +680,7 @@ namespace PriraTro
                     towar.CenaNetto = towar.CenaBrutto = 0;
                     towar.StawkaVAT = 0;
                     towar.CzyJestWBazie = true;
+                    towar.Weight = 0;
                     string temp = sqlReader["tw_Masa"].ToString();
                     if (!string.IsNullOrEmpty(temp))
                     {

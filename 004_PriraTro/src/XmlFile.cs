@@ -53,6 +53,7 @@ namespace PriraTro
             }
             catch
             {
+                return null;
             }
 
             return dataTableToReturn;
@@ -82,6 +83,8 @@ namespace PriraTro
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Plik XML (*.xml)|*.xml|Dowolny plik (*.*)|*.*";
             saveFileDialog.FilterIndex = 1;
+            saveFileDialog.DefaultExt = "xml";
+            saveFileDialog.AddExtension = true;
 
             if (saveFileDialog.ShowDialog() != DialogResult.OK)
             {
@@ -94,9 +97,6 @@ namespace PriraTro
             {
                 return false;
             }
-
-            saveFileDialog.DefaultExt = "xml";
-            saveFileDialog.AddExtension = true;
 
             try
             {

@@ -111,6 +111,7 @@ INSERT INTO spSub_CenyPoziom VALUES (10, 1, NULL, 1.45);
 INSERT INTO spSub_CenyPoziom VALUES (10, 4, NULL, 15.50);
 INSERT INTO spSub_CenyPoziom VALUES (11, 4, 1, 14.90);
 INSERT INTO spSub_CenyPoziom VALUES (12, 4, NULL, 9.00);
+INSERT INTO spSub_CenyPoziom VALUES (14, 4, NULL, 13.90);
 
 CREATE TABLE kh__Kontrahent (kh_Id int PRIMARY KEY, kh_Symbol nvarchar(20), kh_Rodzaj int, kh_Zablokowany bit);
 INSERT INTO kh__Kontrahent VALUES (1, 'HURT-POL', 0, 0);

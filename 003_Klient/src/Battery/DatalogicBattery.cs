@@ -30,17 +30,9 @@ namespace Klient.Battery
                 var performanceClass = 100;
                 var isCharging = false;
                 _battery.GetBatteryLevel(ref performanceClass, ref isCharging);
-                // A level is reported only while isCharging is true. Otherwise the observer
-                // receives the read-error message.
-                if (isCharging)
-                {
-                    var batteryInfo = GetBatteryInfo(performanceClass);
-                    InformObserver(Message.BatteryLevelNotify, batteryInfo);
-                }
-                else
-                {
-                    InformObserver(Message.ErrorReadingBatteryLevel, "Błąd odczytu stanu baterii");
-                }
+                // The level is reported whether the terminal is charging or not.
+                var batteryInfo = GetBatteryInfo(performanceClass);
+                InformObserver(Message.BatteryLevelNotify, batteryInfo);
             }
             catch (Exception error)
             {

@@ -20,8 +20,8 @@ namespace Klient.BazaDanych
         #endregion
         #region Metody
         /// <summary>
-        /// Deletes a document's positions first and then the document row, and returns the result
-        /// of the second delete. On a failed commit it rolls back, stores the message in Error and
+        /// Deletes a document's positions first and then the document row, and returns whether
+        /// both succeeded. On a failed commit it rolls back, stores the message in Error and
         /// returns false.
         /// </summary>
         public bool Dokument(int idDokument)
@@ -32,11 +32,12 @@ namespace Klient.BazaDanych
             {
                 string zapytanie = string.Format("DELETE FROM pozycje WHERE id_dokumentu={0}", idDokument);
 
-                new Klasy.ExecuteSqlCommand().ExecuteNonQuery(zapytanie);
+                bool positionsDeleted = new Klasy.ExecuteSqlCommand().ExecuteNonQuery(zapytanie);
 
                 zapytanie = string.Format("DELETE FROM dokumenty WHERE id_dokumentu={0}", idDokument);
 
-                result = new Klasy.ExecuteSqlCommand().ExecuteNonQuery(zapytanie);
+                // The document row stays when its positions could not be deleted.
+                result = positionsDeleted && new Klasy.ExecuteSqlCommand().ExecuteNonQuery(zapytanie);
 
                 try
                 {

@@ -473,7 +473,7 @@ namespace Klient.Klasy
 
         /// <summary>
         /// Complete when the ordered total equals the picked total. With no lines, SUM gives DBNull
-        /// and the cast throws here, since this method has no catch.
+        /// and there is nothing left to complete.
         /// </summary>
         public bool Skompletowany()
         {
@@ -482,21 +482,21 @@ namespace Klient.Klasy
             string sql = string.Format("SELECT SUM(ilosc)-SUM(ilosckompletacja) from pozycje WHERE id_dokumentu={0}", this.Id);
             ExecuteSqlCommand command = new ExecuteSqlCommand();
 
-            decimal wynik = (decimal)command.ExecuteScalar(sql);
-            if (wynik != 0) skompletowany = false;
+            object wynik = command.ExecuteScalar(sql);
+            if (!(wynik is DBNull) && (decimal)wynik != 0) skompletowany = false;
 
             return skompletowany;
         }
 
         /// <summary>
-        /// Integer percentage. Any error, including division by zero when nothing has been picked,
+        /// Integer percentage. Any error, including division by zero when nothing has been ordered,
         /// yields 0.
         /// </summary>
         public int ProcentSkompletowania()
         {
 
-            // The ratio is ordered quantity over picked quantity: for example 10 ordered and 5
-            // picked gives 200.
+            // The ratio is picked quantity (ilosc) over ordered quantity (ilosckompletacja): for
+            // example 10 ordered and 5 picked gives 50.
             string sql = string.Format("SELECT CONVERT(int,(SUM(ilosc)/SUM(ilosckompletacja)*100)) as [procent],id_dokumentu FROM pozycje WHERE id_dokumentu={0} GROUP BY id_dokumentu", this.Id);
 
             ExecuteSqlCommand command = new ExecuteSqlCommand();

@@ -20,10 +20,10 @@ namespace Klient.Klasy
              }
 
              SqlCeCommand cmd = null;
-             // Completion documents select a different set of columns from other documents.
+             // Completion documents also select the ordered quantity.
              if (Dokument.Kompletacja == true)
              {
-                 cmd = new SqlCeCommand("SELECT id_pozycje,nazwa, ilosc,ilosckompletacja,symbol  FROM pozycje WHERE (id_dokumentu =@id_dokumentu) order by " + SortColumn + " " + SortOrder, Program.ConnectionCE);
+                 cmd = new SqlCeCommand("SELECT id_pozycje,nazwa, ilosc,ilosckompletacja,cenan,cenab,barcode,symbol  FROM pozycje WHERE (id_dokumentu =@id_dokumentu) order by " + SortColumn + " " + SortOrder, Program.ConnectionCE);
              }
              else
              {

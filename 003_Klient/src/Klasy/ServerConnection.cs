@@ -67,8 +67,9 @@ namespace Klient.Klasy
             try
             {
                 // The result is not used; this only checks that the server name resolves before
-                // any socket is opened.
-                IPHostEntry myIPHostEntry = Dns.GetHostEntry(Serwer);
+                // any socket is opened. A literal address is taken as it is, without a reverse
+                // lookup.
+                IPAddress[] myIPHostEntry = Dns.GetHostAddresses(Serwer);
 
             }
             catch (Exception)

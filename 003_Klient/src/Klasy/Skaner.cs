@@ -110,7 +110,7 @@ namespace Klient.Klasy
 
                 try
                 {
-                    OdczytSkanera -= OdczytSkanera.Invoke;
+                    OdczytSkanera = null;
 
                     if (_typTerminala == TypTerminala.Datalogic)
                     {
@@ -350,7 +350,7 @@ namespace Klient.Klasy
                     }
                 }
 
-                OdczytSkanera -= OdczytSkanera.Invoke;
+                OdczytSkanera = null;
             }
             catch (Exception error)
             {
@@ -363,9 +363,9 @@ namespace Klient.Klasy
         #region eventy skanera
 
         /// <summary>
-        /// Only Datalogic and Honeywell hardware is switched here. For WEH and 60S the _isEnabled
-        /// flag alone filters reads in their handlers, and the Symbol path does not check that
-        /// flag.
+        /// Datalogic and Honeywell hardware is switched here, and a Symbol reader stopped by
+        /// DisableSkaner is started again. For WEH and 60S the _isEnabled flag alone filters reads
+        /// in their handlers.
         /// </summary>
         public void EnableSkaner()
         {
@@ -378,6 +378,10 @@ namespace Klient.Klasy
 
                 if (_typTerminala == TypTerminala.Honeywell)
                     _honeywellDecodeControl.Enabled = true;
+
+                // A Symbol reader stopped by DisableSkaner reads again.
+                if (_typTerminala == TypTerminala.Motorola && !_isEnabled)
+                    StartSymbolReader();
             }
             catch (Exception error)
             {
@@ -388,8 +392,9 @@ namespace Klient.Klasy
         }
 
         /// <summary>
-        /// The hardware is switched off only for Datalogic and Honeywell. For the other makes,
-        /// reads are blocked only by the _isEnabled check in their handlers.
+        /// The hardware is switched off for Datalogic and Honeywell, and the Symbol reader is
+        /// stopped. For the other makes, reads are blocked only by the _isEnabled check in their
+        /// handlers.
         /// </summary>
         public void DisableSkaner()
         {
@@ -400,7 +405,7 @@ namespace Klient.Klasy
                 if (_typTerminala == TypTerminala.Datalogic)
                     _datalogicDatacapture.ScannerEnabled = false;
 
-                if (_typTerminala == TypTerminala.Motorola && _symbolBarcodeReader == null)
+                if (_typTerminala == TypTerminala.Motorola && _symbolBarcodeReader != null)
                     StopSymbolReader();
 
                 if (_typTerminala == TypTerminala.Honeywell)
@@ -512,6 +517,9 @@ namespace Klient.Klasy
         {
             if (_symbolBarcodeReader != null && _symbolBarcodeReaderData != null)
             {
+                // Removed first, so each completed read is handled once however often reading
+                // starts again.
+                _symbolBarcodeReader.ReadNotify -= _systemEventHandler;
                 _symbolBarcodeReader.ReadNotify += _systemEventHandler;
                 _symbolBarcodeReader.Actions.Read(_symbolBarcodeReaderData);
             }

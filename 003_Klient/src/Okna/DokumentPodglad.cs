@@ -267,24 +267,19 @@ namespace Klient.Okna
 
                 editPosition.Pozycja = pozycja;
 
-                // For Kompletacja documents the edit dialog is never shown, so Enter does nothing
-                // there.
-                if (Dokument.Kompletacja == false)
+                editPosition.TrybDodawania = TrybEdycji.EdycjaDokumentu;
+
+                if (editPosition.ShowDialog() == DialogResult.OK)
                 {
-                    editPosition.TrybDodawania = TrybEdycji.EdycjaDokumentu;
+                    decimal iloscnowa = decimal.Subtract(pozycja.Ilosc, iloscStara);
+                    // The edited position from the dialog replaces the loaded one before it is
+                    // saved.
+                    pozycja = editPosition.Pozycja;
 
-                    if (editPosition.ShowDialog() == DialogResult.OK)
-                    {
-                        decimal iloscnowa = decimal.Subtract(pozycja.Ilosc, iloscStara);
-                        // The edited position from the dialog replaces the loaded one before it is
-                        // saved.
-                        pozycja = editPosition.Pozycja;
+                    new PositionRepository().Update(pozycja);
 
-                        new PositionRepository().Update(pozycja);
-
-                        // Reloaded so the edited row is shown in the current sort order.
-                        WypelnijListViewDokument();
-                    }
+                    // Reloaded so the edited row is shown in the current sort order.
+                    WypelnijListViewDokument();
                 }
 
                 // ShowDialog does not dispose the form, so it is disposed here; an exception
@@ -430,6 +425,7 @@ namespace Klient.Okna
             this.lista.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lista_ColumnClick);
             this.lista.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.lista_KeyPress);
             this.lista.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lista_KeyDown);
+            this.lista.ContextMenu = this.contextMenu1;
             //
             // buttonUsun
             //

@@ -684,6 +684,7 @@ namespace Klient.Okna
                     }
                     catch (Exception ex)
                     {
+                        Kursor.Ukryj();
                         MessageBox.Show(ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                         return;
                     }
@@ -709,6 +710,7 @@ namespace Klient.Okna
                         }
                         catch (Exception ex)
                         {
+                            Kursor.Ukryj();
                             MessageBox.Show(ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                             return;
                         }

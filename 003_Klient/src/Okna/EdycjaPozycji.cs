@@ -597,15 +597,15 @@ namespace Klient.Okna
                 // over it.
                 this.textBoxStan.Focus();
                 this.textBoxStan.SelectAll();
-                if (Parametry.Pole01Type == PoleType.Brak)
+                if (Parametry.Pole01Type != PoleType.Brak)
                 {
-                    label_pole01.Visible = false;
-                    textBoxPole01.Visible = false;
+                    label_pole01.Visible = true;
+                    textBoxPole01.Visible = true;
                 }
-                if (Parametry.Pole02Type == PoleType.Brak)
+                if (Parametry.Pole02Type != PoleType.Brak)
                 {
-                    label_pole01.Visible = false;
-                    textBoxPole01.Visible = false;
+                    label_pole02.Visible = true;
+                    textBoxPole02.Visible = true;
                 }
             }
             // Hides the cursor once the fields are filled.

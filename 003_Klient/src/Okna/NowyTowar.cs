@@ -404,13 +404,14 @@ namespace Klient.Okna
 		    {
                 //Pobiera wartość stawki vat w tym miejscu, poniewaz wielokrotne jej pobieranie powoduje bledy!
 		        System.Data.DataRowView red = (System.Data.DataRowView)this.comboBoxStawkaVat.SelectedItem;
-		        // If this read fails, Towar.StawkaVAT keeps its previous value, and the gross
-		        // price below is computed from that value.
+		        // The gross price below is computed from this rate, so the product is not saved
+		        // without it.
 		        Towar.StawkaVAT = (decimal)red["Stawka"];
 		    }
 		    catch
 		    {
-		     
+		        MessageBox.Show("Nie można odczytać stawki VAT");
+		        return;
 		    }
         
 

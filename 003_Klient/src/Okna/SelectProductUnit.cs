@@ -169,7 +169,9 @@ namespace Klient.Okna
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            string selectedUnit = comboBoxSelectUnit.SelectedItem.ToString();
+            // Typed text that matches no unit leaves no selected item, and like the placeholder it
+            // selects no unit.
+            string selectedUnit = Convert.ToString(comboBoxSelectUnit.SelectedItem);
             _viewModel.SetSelectedUnit(selectedUnit);
 
             this.DialogResult = DialogResult.OK;

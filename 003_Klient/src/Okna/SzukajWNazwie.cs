@@ -224,6 +224,8 @@ namespace Klient.Okna
             }
             // The search button shows the chosen page size as its text.
             buttonSzukaj.Text = _maxRows.ToString();
+            // Pages of the new size are counted from the first.
+            _currentPage = 0;
         }
 
         private void buttonSzukaj_Click(object sender, EventArgs e)
@@ -313,7 +315,7 @@ namespace Klient.Okna
             listBoxZnalezionePozycje.ValueMember = "Id";
             listBoxZnalezionePozycje.DataSource = table;
             cmd.Dispose();
-            labelCurrentPage.Text = _currentPage + 1 + "/" + (_recordCount / _maxRows + 1);
+            labelCurrentPage.Text = _currentPage + 1 + "/" + ((_recordCount - 1) / _maxRows + 1);
             this.ResumeLayout();
             labelTrwaWyszukiwanie.Visible = false;
             GC.Collect();
@@ -362,9 +364,9 @@ namespace Klient.Okna
             listBoxZnalezionePozycje.DisplayMember = "Nazwa";
             listBoxZnalezionePozycje.ValueMember = "Id";
             listBoxZnalezionePozycje.DataSource = table;
-            // The page label shows the current page, 1-based, and _recordCount / _maxRows + 1
-            // pages. For example, 25 rows at 10 per page gives "2/3" on the second page.
-            labelCurrentPage.Text = _currentPage + 1 + "/" + (_recordCount / _maxRows + 1);
+            // The page label shows the current page, 1-based, and the pages the rows fill. For
+            // example, 25 rows at 10 per page gives "2/3" on the second page, 20 rows "2/2".
+            labelCurrentPage.Text = _currentPage + 1 + "/" + ((_recordCount - 1) / _maxRows + 1);
             this.ResumeLayout();
             labelTrwaWyszukiwanie.Visible = false;
             GC.Collect();
@@ -461,7 +463,7 @@ namespace Klient.Okna
             }
             // After a successful search the label shows "1/N". For example, 45 rows at 20 per page
             // gives "1/3".
-            labelCurrentPage.Text = _currentPage + 1 + "/" + (_recordCount / _maxRows + 1);
+            labelCurrentPage.Text = _currentPage + 1 + "/" + ((_recordCount - 1) / _maxRows + 1);
             this.ResumeLayout();
             labelTrwaWyszukiwanie.Visible = false;
 

@@ -45,21 +45,22 @@ namespace Klient.Okna
 
         private void buttonZapisz_Click(object sender, EventArgs e)
         {
-            DialogResult = DialogResult.OK;
-
             decimal cenaNetto = 0; decimal cenaBrutto = 0;
 
             if (radioButtonRodzajCeny.Checked == true)
             {
                 try
                 {
-                    // A parse failure is rethrown, so invalid text leaves the handler as an
-                    // exception rather than a message.
+                    // Empty or invalid text shows a message and keeps the form open.
                     cenaNetto = decimal.Parse(textBoxNowaCena.Text);
                     // VAT is a percentage: net 10.00 at rate 23 gives 10.00 * 123 / 100 = 12.30.
                     cenaBrutto = (decimal.Parse(textBoxNowaCena.Text)*(100 + Towar.StawkaVAT))/100;
                 }
-                catch { throw; }
+                catch
+                {
+                    MessageBox.Show("Nieprawidłwa cen towaru");
+                    return;
+                }
             }
             else
             {
@@ -70,7 +71,11 @@ namespace Klient.Okna
                     // many digits until rounded below.
                     cenaNetto = ((decimal.Parse(textBoxNowaCena.Text) / (100 + Towar.StawkaVAT)) * 100);
                 }
-                catch { throw; }
+                catch
+                {
+                    MessageBox.Show("Nieprawidłwa cen towaru");
+                    return;
+                }
             }
 
             try
@@ -90,6 +95,8 @@ namespace Klient.Okna
             cenaBrutto = Math.Round(cenaBrutto, 2);
             Towar.CenaNetto  = cenaNetto;
             Towar.CenaBrutto = cenaBrutto;
+            // Set only here, so a rejected price does not close the form as saved.
+            DialogResult = DialogResult.OK;
             Close();
         }
 

@@ -65,15 +65,18 @@ namespace Klient.ViewModel
             {
                 return _documentType;
             }
-            // The value must not be null, because its Id is read at once to switch the partner and
-            // destination fields on or off.
+            // Its Id switches the partner and destination fields on or off; null, for a type not
+            // in the list, leaves them as they are.
             set
             {
                 _documentType = value;
                 // Both flags are recomputed on every type change, so the enabled state always
                 // follows the current type.
-                this.ContractorPropertyEnabled = GetContractorPropertyEnabledValue(_documentType.Id);
-                this.DestinationWarehousePropertyEnabled = GetDestinationWarehousePropertyEnabledValue(_documentType.Id);
+                if (_documentType != null)
+                {
+                    this.ContractorPropertyEnabled = GetContractorPropertyEnabledValue(_documentType.Id);
+                    this.DestinationWarehousePropertyEnabled = GetDestinationWarehousePropertyEnabledValue(_documentType.Id);
+                }
                 OnPropertyChanged("DocumentType");
             }
         }
@@ -318,8 +321,7 @@ namespace Klient.ViewModel
             // rules.
             _documentRequiredProperties = new DocumentRequiredProperties();
 
-            // Returns null when no type has the document's Id. The setter would then fail on the
-            // Id read.
+            // Returns null when no type has the document's Id.
             this.DocumentType = GetDocumentType(document.TypSubiekta, documentsTypes);
             this.DocumentTypes = documentsTypes;
 

@@ -139,8 +139,8 @@ namespace Klient.BazaDanych.Repositories
         }
 
         /// <summary>
-        /// Returns an empty Pozycja with default fields when the id is not found or reading fails;
-        /// callers cannot tell these apart from a real row.
+        /// Returns an empty Pozycja with default fields when the id is not found; a failed read
+        /// goes on to the caller.
         /// </summary>
         public Pozycja GetById(int positionId)
         {
@@ -181,6 +181,7 @@ namespace Klient.BazaDanych.Repositories
                 }
                 catch (Exception )
                 {
+                    throw;
                 }
             }
 

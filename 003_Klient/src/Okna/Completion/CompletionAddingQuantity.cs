@@ -153,14 +153,15 @@ namespace Klient.Okna.Completion
         }
 
         /// <summary>
-        /// Empty or unparseable text, including a lone ".", is sent as 0 rather than throwing.
+        /// Empty or unparseable text, including a lone ".", is sent as 0 rather than throwing. The
+        /// keypad writes a point, so the text is read with the point whatever the device culture.
         /// </summary>
         private void Execute()
         {
             decimal quantity = 0;
             try
             {
-                quantity = Decimal.Parse(_viewModel.QuantityToAdd);
+                quantity = Decimal.Parse(_viewModel.QuantityToAdd, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {

@@ -24,8 +24,7 @@ namespace Klient.ViewModel.Completion
         #region Public method
         public void Execute(Komunikat communique)
         {
-            // When the server check fails, nothing is sent and IsError and Message keep their
-            // previous values.
+            // When the server check fails, nothing is sent and the action is an error.
             if (new CheckConnectionWithServer().Do())
             {
                 ServerConnection.GetInstance().Send(communique);
@@ -42,6 +41,11 @@ namespace Klient.ViewModel.Completion
                 }
 
                 this.Message = returnMessage;
+            }
+            else
+            {
+                IsError = true;
+                Message = "Nie można połączyć się z serwerem";
             }
         }
 

@@ -27,9 +27,9 @@ namespace Klient.ViewModel.DocumentEdition
                     _viewModel.DisplayInfo("Ten typ dokumentu wymaga określenia kontrahenta", true);
                 }
 
-                // For type 9 the source and destination warehouses must differ. Warehouse and
-                // DestinationWarehouse must be non-null here, or this line throws.
-                if (_viewModel.DocumentType.Id == 9 && _viewModel.Warehouse.Id == _viewModel.DestinationWarehouse.Id)
+                // For type 9 both warehouses must be chosen and must differ.
+                if (_viewModel.DocumentType.Id == 9 && (_viewModel.Warehouse == null || _viewModel.DestinationWarehouse == null
+                    || _viewModel.Warehouse.Id == _viewModel.DestinationWarehouse.Id))
                 {
                     isValid = false;
                     _viewModel.DisplayInfo("Magazyn docelowy musi być innny niż źródłowy", true);

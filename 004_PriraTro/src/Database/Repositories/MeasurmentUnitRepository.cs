@@ -85,17 +85,19 @@ namespace PriraTro.Database.Repositories
                     this.GetBasicUnit(ref units, dataReader);
                     commmand.CommandText = SelectQueryGetUnitWithConverter;
 
-                    dataReader = commmand.ExecuteReader();
-                    while (dataReader.Read())
+                    using (dataReader = commmand.ExecuteReader())
                     {
-                        MeasurmentUnit measurmentUnit = new MeasurmentUnit();
-                        measurmentUnit.Id = dataReader["Id"].ToString();
-                        // The cast needs a decimal value, so a NULL factor throws and ends the
-                        // read with a partial list.
-                        measurmentUnit.ConverterToBasicUnitValue = (decimal)dataReader["ConverterValue"];
-                        units.Add(measurmentUnit);
+                        while (dataReader.Read())
+                        {
+                            MeasurmentUnit measurmentUnit = new MeasurmentUnit();
+                            measurmentUnit.Id = dataReader["Id"].ToString();
+                            // The cast needs a decimal value, so a NULL factor throws and ends the
+                            // read with a partial list; the reader is still closed.
+                            measurmentUnit.ConverterToBasicUnitValue = (decimal)dataReader["ConverterValue"];
+                            units.Add(measurmentUnit);
+                        }
+                        dataReader.Close();
                     }
-                    dataReader.Close();
                 }
             }
             catch (Exception)

@@ -46,6 +46,7 @@ namespace PriraTro.Database.Repositories
         {
             String query = GetForDocumentQuery(warehouseId);
             List<Position> positions = new List<Position>();
+            SqlDataReader reader = null;
 
             try
             {
@@ -56,9 +57,9 @@ namespace PriraTro.Database.Repositories
                     // it.
                     command.Parameters.AddWithValue("@magazinId", warehouseId);
 
-                    // Any exception ends reading, and the rows read so far are returned. An empty
-                    // list can mean no lines or an early failure.
-                    var reader = command.ExecuteReader();
+                    // Any exception ends reading, closes the reader so the shared connection stays
+                    // usable, and goes on to the caller, so an empty list means no lines.
+                    reader = command.ExecuteReader();
                     while (reader.Read())
                     {
                         var position = new Position();
@@ -72,14 +73,18 @@ namespace PriraTro.Database.Repositories
                         position.Product.Symbol = reader["Symbol"].ToString();
                         position.Product.Barcode = reader["Barcode"].ToString();
                         position.Product.extraBarcodes = reader["extraBarcodes"].ToString();
-                        position.Product.State = (decimal)reader["State"];
+                        // A product with no stock row in the warehouse gets NULL from the left join.
+                        position.Product.State = reader["State"] is DBNull ? 0 : (decimal)reader["State"];
                         positions.Add(position);
                     }
                     reader.Close();
                 }
             }
             catch (Exception exc)
-            { }
+            {
+                if (reader != null) reader.Close();
+                throw;
+            }
             return positions;
         }
 

@@ -31,7 +31,10 @@ namespace PriraTro.Database.Repositories
                     // The rows are read into a table first, because the warehouse lookup for each
                     // user runs its own command on the same connection.
                     var table = new System.Data.DataTable();
-                    table.Load(command.ExecuteReader());
+                    using (SqlDataReader sqlReader = command.ExecuteReader())
+                    {
+                        table.Load(sqlReader);
+                    }
                     var reader = table.CreateDataReader();
                     while (reader.Read())
                     {

@@ -56,7 +56,7 @@ namespace PriraTro.Subiekt.DocumentTypes
                 {
                     foreach (SuPozycja basedOrigin in documentBasedOrigin.Pozycje)
                     {
-                        if((int)origin.Lp == (int)basedOrigin.Lp && (decimal)origin.Ilosc > (decimal)basedOrigin.IloscJm)
+                        if((int)origin.Lp == (int)basedOrigin.Lp && (decimal)origin.Ilosc > (decimal)basedOrigin.Ilosc)
                         {
                             decimal newQuantity = (decimal)origin.Ilosc - (decimal)basedOrigin.Ilosc;
                             SuPozycja positionNew = (SuPozycja) differentialOrder.Pozycje.Dodaj(origin.TowarSymbol);
