@@ -31,11 +31,7 @@ namespace Tests
         /// <summary>Sends a request table framed as the collector does and reads the reply.</summary>
         public KomunikatClass Ask(DataTable request)
         {
-            MemoryStream xml = new MemoryStream();
-            request.WriteXml(xml, XmlWriteMode.WriteSchema);
-            byte[] prefix = Encoding.ASCII.GetBytes((xml.Length + 10).ToString("0000000000"));
-            Client.GetStream().Write(prefix, 0, 10);
-            Client.GetStream().Write(xml.ToArray(), 0, (int)xml.Length);
+            SendAtOnce(request);
             return Read();
         }
 
